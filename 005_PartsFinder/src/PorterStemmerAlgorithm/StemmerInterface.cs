@@ -1,0 +1,10 @@
+namespace PorterStemmerAlgorithm
+{
+    public interface StemmerInterface
+    {
+        /// <summary>
+        /// Reduces one term to its stem and returns the result.
+        /// </summary>
+        string stemTerm(string s);
+    }
+}
