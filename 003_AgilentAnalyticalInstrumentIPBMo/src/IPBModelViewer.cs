@@ -169,7 +169,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 // The new view is always appended, whether or not truncation happened, so the last
                 // entry is always the current view. OnRegionSelected relies on this when it stamps
                 // the clicked region onto that entry.
-                m_History.Add(new IPBModelViewRegionPair(m_currentView));
+                m_History.Add(new IPBModelViewRegionPair(m_currentView, null));
 
                 // Frame count is reset per view so UpdateImageAnimation plays a multi-frame image
                 // once through from the start.
@@ -283,8 +283,8 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
         }
 
         /// <summary>
-        /// Rotation keeps the vertical row and cycles the horizontal side Center → Right → Left →
-        /// Front → Center. RotateRight walks the same cycle in reverse. No move happens if no view
+        /// Rotation keeps the vertical row and cycles the horizontal side Back → Right → Left →
+        /// Front → Back. RotateRight walks the same cycle in reverse. No move happens if no view
         /// matches.
         /// </summary>
         void RotateLeft()
@@ -298,7 +298,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
 
                 switch (m_currentView.Orientation.Horizontal)
                 {
-                    case IPBModelViewHorizontalOrientation.Center:
+                    case IPBModelViewHorizontalOrientation.Back:
                         foreach (IPBModelView newView in m_model.Views)
                         {
                             if (newView.HasOrientation)
@@ -348,7 +348,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         {
                             if (newView.HasOrientation)
                             {
-                                if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center && newView.Orientation.Vertical == m_currentView.Orientation.Vertical)
+                                if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back && newView.Orientation.Vertical == m_currentView.Orientation.Vertical)
                                 {
                                     BoxTransition(m_currentView, newView);
                                     
@@ -367,7 +367,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
 
                 switch (m_currentView.Orientation.Horizontal)
                 {
-                    case IPBModelViewHorizontalOrientation.Center:
+                    case IPBModelViewHorizontalOrientation.Back:
                         foreach (IPBModelView newView in m_model.Views)
                         {
                             if (newView.HasOrientation)
@@ -403,7 +403,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                             if (newView.HasOrientation)
                             {
 
-                                if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center && newView.Orientation.Vertical == m_currentView.Orientation.Vertical)
+                                if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back && newView.Orientation.Vertical == m_currentView.Orientation.Vertical)
                                 {
                                     BoxTransition(m_currentView, newView);
                                     
@@ -431,7 +431,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
         }
         /// <summary>
         /// From Bottom, an exact horizontal match in the Top row is preferred and the
-        /// Center-horizontal Top view is the fallback. From Center, up goes to Bottom. A Top view
+        /// Back-horizontal Top view is the fallback. From Center, up goes to Bottom. A Top view
         /// has no upward move.
         /// </summary>
         void TiltUp()
@@ -455,7 +455,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                                        
                                         return;
                                     }
-                                    else if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center)
+                                    else if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back)
                                     {
                                         matchOpposite = newView;
                                     }
@@ -490,7 +490,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
         }
         /// <summary>
         /// From Top, down goes to Bottom. From Bottom it goes to the Center row, with the same
-        /// exact-then-centre fallback as TiltUp. A Center-row view has no downward move.
+        /// exact-then-back fallback as TiltUp. A Center-row view has no downward move.
         /// </summary>
         void TiltDown()
         {
@@ -529,7 +529,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                                       
                                         return;
                                     }
-                                    else if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center)
+                                    else if (newView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back)
                                     {
                                         matchOpposite = newView;
                                     }
@@ -575,14 +575,14 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                     }
                     else
                     {
-                        // From a bottom view, tilting also falls back to the centre-horizontal
+                        // From a bottom view, tilting also falls back to the back-horizontal
                         // view of the target row. These two checks show the arrows for that
                         // fallback.
-                        if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center && checkView.Orientation.Vertical == IPBModelViewVerticalOrientation.Top && currentVerticalOrientation == IPBModelViewVerticalOrientation.Bottom)
+                        if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back && checkView.Orientation.Vertical == IPBModelViewVerticalOrientation.Top && currentVerticalOrientation == IPBModelViewVerticalOrientation.Bottom)
                         {
                             showTopArrow = true;
                         }
-                        if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center && checkView.Orientation.Vertical == IPBModelViewVerticalOrientation.Center && currentVerticalOrientation == IPBModelViewVerticalOrientation.Bottom)
+                        if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back && checkView.Orientation.Vertical == IPBModelViewVerticalOrientation.Center && currentVerticalOrientation == IPBModelViewVerticalOrientation.Bottom)
                         {
                             showBottomArrow = true;
                         }
@@ -590,7 +590,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         {
                             switch (currentHorizontalOrientation)
                             {
-                                case IPBModelViewHorizontalOrientation.Center:
+                                case IPBModelViewHorizontalOrientation.Back:
                                     if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Right)
                                     {
                                         showLeftArrow = true;
@@ -616,13 +616,13 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                                     {
                                         showLeftArrow = true;
                                     }
-                                    else if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center)
+                                    else if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back)
                                     {
                                         showRightArrow = true;
                                     }
                                     break;
                                 case IPBModelViewHorizontalOrientation.Front:
-                                    if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Center)
+                                    if (checkView.Orientation.Horizontal == IPBModelViewHorizontalOrientation.Back)
                                     {
                                         showLeftArrow = true;
                                     }
@@ -795,9 +795,9 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                     GraphicsPath translatedPath = (GraphicsPath)drawRegion.Path.Clone();
                     translatedPath.Transform(translateMatrix);
 
-                    // Navigation and help regions get only the thicker outline and no fill, so the
+                    // Service navigation and service parts regions get only the thicker outline and no fill, so the
                     // image underneath stays visible.
-                    if (drawRegion.Action != IPBModelViewRegionAction.CAHNAVIGATION && drawRegion.Action != IPBModelViewRegionAction.CAHHELP)
+                    if (drawRegion.Action != IPBModelViewRegionAction.ShowServiceModelView && drawRegion.Action != IPBModelViewRegionAction.ShowServiceParts)
                     {
                         pe.Graphics.FillPath(m_regionFillBrush, translatedPath);
                         pe.Graphics.DrawPath(outlinePen, translatedPath);
@@ -860,15 +860,15 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
         /// <summary>
         /// Builds "region text" followed by newline-separated part lines. Each line is cut to fit
         /// maximumLineWidth with a trailing "...". Returns just the region text when no part
-        /// matches. Only parts and help regions list parts.
+        /// matches. Only parts and service parts regions list parts.
         /// </summary>
         string GetToolTipForRegion(IPBModelViewRegion toolTipRegion, Graphics graphics, float maximumLineWidth)
         {
             string region = toolTipRegion.RegionDisplayText.GetLocaleFromDictionary(System.Globalization.CultureInfo.CurrentUICulture);
             bool isFSEReplace = false;
             string partsString = null;
-            if (toolTipRegion.Action == IPBModelViewRegionAction.PARTS_SELECT ||
-                toolTipRegion.Action == IPBModelViewRegionAction.CAHHELP)
+            if (toolTipRegion.Action == IPBModelViewRegionAction.ShowParts ||
+                toolTipRegion.Action == IPBModelViewRegionAction.ShowServiceParts)
             {
                 int newLines = 0;
 
@@ -947,9 +947,9 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                                 break;
                             }
                         }
-                        // Any part that is not driver-provided marks the region as having service
+                        // Any part that is not standard marks the region as having service
                         // parts. This switches the header text below.
-                        if (part.PartType != IPBModelPartType.DRIVER_PROVIDED)
+                        if (part.PartType != IPBModelPartType.Standard)
                         {
                             isFSEReplace = true;
                             if (newLines >= 4)
@@ -1133,8 +1133,8 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
 
                 switch (region.Action)
                 {
-                    case IPBModelViewRegionAction.NAVIGATION:
-                    case IPBModelViewRegionAction.CAHNAVIGATION:
+                    case IPBModelViewRegionAction.ShowModelView:
+                    case IPBModelViewRegionAction.ShowServiceModelView:
 
                         string newViewName = region.ActionValue;
 
@@ -1206,7 +1206,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
 
                         break;
 
-                    case IPBModelViewRegionAction.URL:
+                    case IPBModelViewRegionAction.ShowModel:
                         // An empty ActionValue raises no event. Opening the link is left to the
                         // subscriber.
                         if (!string.IsNullOrEmpty(region.ActionValue))
@@ -1219,8 +1219,8 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         }
                         break;
 
-                    case IPBModelViewRegionAction.PARTS_SELECT:
-                    case IPBModelViewRegionAction.CAHHELP:
+                    case IPBModelViewRegionAction.ShowParts:
+                    case IPBModelViewRegionAction.ShowServiceParts:
 
                         // A view with no Parts collection raises no selection event at all, even
                         // when driver-provided parts exist.
@@ -1269,7 +1269,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         }
                         break;
 
-                    case IPBModelViewRegionAction.WIN_HELP:
+                    case IPBModelViewRegionAction.LaunchWeb:
                         if (IPBModelViewRegionLinkSelected != null)
                         {
                             IPBModelViewRegionLinkSelected(this, new IPBModelViewRegionLinkSelectedEventArgs(region));

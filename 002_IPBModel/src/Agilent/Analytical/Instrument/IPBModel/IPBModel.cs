@@ -497,7 +497,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
                     // Remove service only, and driver provided parts from the list.
                     // Service only have IPBModelViewRegionType as constants PriceOnly or ServiceKit.
                     // Driver Provided is constant value of DriverProvided
-                    if (partsToWrite[i].PartType != IPBModelViewRegionType.Standard)
+                    if (partsToWrite[i].PartType != IPBModelPartType.Standard)
                     {
                         partsToWrite.Remove(partsToWrite[i]);
                     }
