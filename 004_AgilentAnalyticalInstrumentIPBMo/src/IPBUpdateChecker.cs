@@ -259,9 +259,9 @@ namespace Agilent.Analytical.Instrument.IPBModel
 
             List<IPBModel> localModels = new List<IPBModel>();
             List<String> nonV2ModelList = new List<String>();
-            // The "*.ipb" pattern also matches ".ipb2" files, because Windows compares 3-character
-            // extension patterns by prefix.
-            String[] localModelDocs = Directory.GetFiles(m_baseIPBDir, "*.ipb");
+            // The "*.ipb*" pattern matches both ".ipb" and ".ipb2" files on every platform; Mono does
+            // not match 3-character extension patterns by prefix as Windows does.
+            String[] localModelDocs = Directory.GetFiles(m_baseIPBDir, "*.ipb*");
             foreach (String localModel in localModelDocs)
             {
                 // Files whose path contains "ipb2", in any case, are parsed first. Plain .ipb
