@@ -12,6 +12,7 @@ using System.Linq;
 
 using Agilent.Analytical.Instrument.IPBModel;
 using Agilent.Analytical.Instrument.IPBModel.IPBModelViewer;
+using PartsFinder.Properties;
 
 namespace PartsFinder
 {
@@ -398,7 +399,7 @@ namespace PartsFinder
                 // add the IPB to the home control if 
                 // 1) it doesn't already exist
                 // 2) it exists but has a higher version
-                ModelFoundStatus ms = this.ctlHome.CheckForModel(result);
+                ModelFoundStatus ms = (ModelFoundStatus)this.ctlHome.CheckForModel(result);
                 // Only a missing model or a newer version is added. Any other status leaves the
                 // existing entry as it is.
                 switch(ms)

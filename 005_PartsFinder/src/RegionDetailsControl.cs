@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using PartsFinder.Properties;
 
 namespace PartsFinder
 {
@@ -51,10 +52,10 @@ namespace PartsFinder
         void dgvParts_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // m_parts and the grid rows share indexes, so e.RowIndex is used for both. Negative
-            // RowIndex is the header row. Transition and BasicService parts never open a link,
+            // RowIndex is the header row. NotForTrade and Service parts never open a link,
             // even if their cell is clicked.
-            if ((e.RowIndex >= 0) && (m_parts[e.RowIndex].Part.PartType != Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.Transition
-                && m_parts[e.RowIndex].Part.PartType != Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.BasicService))
+            if ((e.RowIndex >= 0) && (m_parts[e.RowIndex].Part.PartType != Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.NotForTrade
+                && m_parts[e.RowIndex].Part.PartType != Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.Service))
             {
                 if (e.ColumnIndex == dgvParts.Columns.IndexOf(clmLink))
                 {
@@ -96,7 +97,7 @@ namespace PartsFinder
         public void AddPart(PartsTablePart part)
         {
             // A part with no Part object is skipped and never enters m_parts or the grid. Every
-            // part type that is neither Standard nor BasicService is labelled "Not for trade".
+            // part type that is neither Standard nor Service is labelled "Not for trade".
             string moduleType = null;
             if (part.Part != null)
             {
@@ -104,7 +105,7 @@ namespace PartsFinder
                 {
                     moduleType = "Standard";
                 }
-                else if (part.Part.PartType == Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.BasicService)
+                else if (part.Part.PartType == Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.Service)
                 {
                     moduleType = "Service Part";
                 }

@@ -7,7 +7,7 @@ namespace PartsFinder
     public partial class UpdatesListItem : UserControl
     {
         private bool m_isNewModel = false;
-        private Agilent.Analytical.Instrument.IPBModel.IPBModelInfo m_modelInfo = null;
+        private Agilent.Analytical.Instrument.IPBModel.IPBModelInfo m_modelInfo;
 
         public UpdatesListItem(Agilent.Analytical.Instrument.IPBModel.IPBModelInfo modelInfo)
         {
