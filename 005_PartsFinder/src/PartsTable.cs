@@ -112,9 +112,11 @@ namespace PartsFinder
 							PartCountChanged(this, new PartsListPartEventArgs(PartCount));
 					}
 				}
-				// The cell is always reset from the model, which undoes unparsable input and
-				// normalises the digits that were typed.
-				cell.Value = m_parts[e.RowIndex].Quantity;
+				// The cell is reset from the model, which undoes unparsable input and normalises the
+				// digits that were typed. Mono raises CellValueChanged even for an equal value, so
+				// the value is written only when it differs, or this handler would recurse.
+				if(!Equals(cell.Value, m_parts[e.RowIndex].Quantity))
+					cell.Value = m_parts[e.RowIndex].Quantity;
 			}
 		}
 

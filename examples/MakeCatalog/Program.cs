@@ -67,6 +67,10 @@ namespace Examples
                 Part(1, "G1311-69300", "Pump drive exchange", IPBModelPartType.Service) };
 
             model.Views = new[] { front, back, pump };
+            foreach (IPBModelView view in model.Views)
+            {
+                Draw(view);
+            }
             model.PrimaryViewID = front.ID;
             model.ThumbnailViewID = front.ID;
             return model;
@@ -79,17 +83,32 @@ namespace Examples
             view.DisplayName.SetLocaleInDictionary("en", name);
             view.HasOrientation = orientation.HasValue;
             view.Orientation = orientation.GetValueOrDefault();
+            return view;
+        }
+
+        /// <summary>
+        /// A plain drawing of the view: its name and a labelled box around each region.
+        /// </summary>
+        private static void Draw(IPBModelView view)
+        {
             using (Bitmap image = new Bitmap(480, 360))
             using (MemoryStream png = new MemoryStream())
             {
                 using (Graphics g = Graphics.FromImage(image))
+                using (Font font = new Font(FontFamily.GenericSansSerif, 10))
                 {
                     g.Clear(Color.White);
+                    g.DrawString(view.Name + " view", font, Brushes.Black, 10, 10);
+                    foreach (IPBModelViewRegion region in view.Regions)
+                    {
+                        RectangleF box = region.Path.GetBounds();
+                        g.DrawRectangle(Pens.SlateGray, box.X, box.Y, box.Width, box.Height);
+                        g.DrawString(region.RegionName, font, Brushes.SlateGray, box.X, box.Bottom + 4);
+                    }
                 }
                 image.Save(png, ImageFormat.Png);
                 view.ImageData = png.ToArray();
             }
-            return view;
         }
 
         private static IPBModelViewRegion Region(int id, string name, IPBModelViewRegionAction action, string actionValue, int x)
