@@ -113,6 +113,7 @@ namespace PartsFinder
             ctlFindParts.MainForm = this;
             ctlFindParts.IPBModelViewRegionNavigation += new IPBModelViewer.IPBModelViewRegionNavigationEventHandler(ctlFindParts_IPBModelViewRegionNavigation);
             ctlFindParts.IPBModelViewRegionLinkSelected += new IPBModelViewer.IPBModelViewRegionLinkSelectedEventHandler(ctlFindParts_IPBModelViewRegionLinkSelected);
+            ctlFindParts.IPBModelNavigationRequested += new IPBModelViewer.IPBModelNavigationRequestedEventHandler(ctlFindParts_IPBModelNavigationRequested);
 
             ctlFindParts.AddPartsToFavorites += new RegionDetailsControl.AddPartsToFavoritesEventHandler(ctlFindParts_AddPartsToFavorites);
             ctlFindParts.AddPartsToPartsList += new RegionDetailsControl.AddPartsToPartsListEventHandler(ctlFindParts_AddPartsToPartsList);
@@ -512,7 +513,7 @@ namespace PartsFinder
                         // Files that fail the minimum version check are collected into one
                         // indented list, so the user gets a single message after the scan rather
                         // than one per file.
-                        if (!IPBModel.CheckMinVersionNeeded(model))
+                        if (model != null && !IPBModel.CheckMinVersionNeeded(model))
                         {
                             if (String.IsNullOrEmpty(log))
                             {
@@ -617,6 +618,23 @@ namespace PartsFinder
 
             ctlFindParts.SetCurrentView(e.Part.ViewAndRegion.View);
             PushModelNavBarView(e.Part.ViewAndRegion.View);
+        }
+
+        /// <summary>
+        /// A ShowModel region names another catalog by its English model name; the installed
+        /// catalog of that name opens as if it were picked on Home. An unknown name does nothing.
+        /// </summary>
+        private void ctlFindParts_IPBModelNavigationRequested(object sender, IPBModelNavigationRequestedEventArgs e)
+        {
+            foreach (PartsFinderModelInfo modelInfo in Models)
+            {
+                if (modelInfo.Model.ModelName.GetLocaleFromDictionary("en") == e.RequestedModelName)
+                {
+                    ClearModelNavBarView();
+                    ctlHome_InstrumentSelected(this, new InstrumentSelectedEventArgs(modelInfo, null));
+                    return;
+                }
+            }
         }
 
         void ctlFindParts_NavigateBackRequested(object sender, EventArgs e)

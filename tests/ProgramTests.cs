@@ -1,0 +1,390 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Agilent.Analytical.Instrument.IPBModel;
+using Agilent.Analytical.Instrument.IPBModel.IPBModelViewer;
+using PartsFinder;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's folders filled with sample catalogs, and the stand-in update server;
+    /// whatever the machine had in those folders is put back afterwards.
+    /// </summary>
+    public class ProgramFixture : IDisposable
+    {
+        public readonly string Catalogs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Agilent IPB Files");
+        public readonly string Favorites = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Agilent Parts Finder");
+        public readonly string Server = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pf-server-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly HttpListener m_server;
+
+        public ProgramFixture()
+        {
+            Backup(Catalogs);
+            Backup(Favorites);
+            UpdateTests.Save(Server, "lcpump.ipb2", "LC Pump", "A.1.6.2");
+            UpdateTests.Save(Server, "sampler.ipb2", "Autosampler", "A.1.6.1");
+            m_server = Stubs.UpdateServer.Start(Server, 8765);
+            PartsFinder.Properties.Settings.Default["DisableTutorial"] = true;
+        }
+
+        /// <summary>
+        /// A fresh catalog folder with the LC Pump (linking to the LC Detector), the LC Detector and
+        /// a GC Oven.
+        /// </summary>
+        public void ResetCatalogs()
+        {
+            if (Directory.Exists(Catalogs)) Directory.Delete(Catalogs, true);
+            Directory.CreateDirectory(Catalogs);
+            File.WriteAllBytes(Path.Combine(Catalogs, "lcpump.ipb2"), Examples.MakeCatalog.Build("LC Pump", "A.1.6.1", "LC", "LC Detector").Let(Bytes));
+            File.WriteAllBytes(Path.Combine(Catalogs, "detector.ipb2"), Examples.MakeCatalog.Build("LC Detector", "A.1.6.1", "LC", "LC Pump").Let(Bytes));
+            File.WriteAllBytes(Path.Combine(Catalogs, "gcoven.ipb"), Examples.MakeCatalog.Build("GC Oven", "A.1.6.1", "GC", null).Let(Bytes));
+        }
+
+        private static byte[] Bytes(IPBModel model)
+        {
+            string path = Path.GetTempFileName();
+            model.SerializeToFile(path);
+            byte[] bytes = File.ReadAllBytes(path);
+            File.Delete(path);
+            return bytes;
+        }
+
+        public void Dispose()
+        {
+            m_server.Close();
+            Restore(Catalogs);
+            Restore(Favorites);
+            Directory.Delete(Server, true);
+        }
+
+        private static void Backup(string folder)
+        {
+            if (Directory.Exists(folder)) Directory.Move(folder, folder + ".before-tests");
+        }
+
+        private static void Restore(string folder)
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            if (Directory.Exists(folder + ".before-tests")) Directory.Move(folder + ".before-tests", folder);
+        }
+    }
+
+    internal static class Extensions
+    {
+        public static TResult Let<T, TResult>(this T value, Func<T, TResult> f)
+        {
+            return f(value);
+        }
+
+        /// <summary>
+        /// A private field of the program's classes, as the designer names it.
+        /// </summary>
+        public static T Get<T>(this object owner, string field)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (info != null) return (T)info.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        public static object Call(this object owner, string method, params object[] args)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo info = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                    .FirstOrDefault(m => m.Name == method && m.GetParameters().Select(a => a.ParameterType).SequenceEqual(args.Select(a => a.GetType())));
+                if (info != null) return info.Invoke(owner, args);
+            }
+            throw new MissingMethodException(owner.GetType().Name, method);
+        }
+
+        public static IEnumerable<T> All<T>(this Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T) yield return (T)child;
+                foreach (T inner in child.All<T>()) yield return inner;
+            }
+        }
+    }
+
+    public class ProgramTests : IClassFixture<ProgramFixture>, IDisposable
+    {
+        private readonly ProgramFixture m_fixture;
+        private MainForm m_form;
+
+        public ProgramTests(ProgramFixture fixture)
+        {
+            m_fixture = fixture;
+            m_fixture.ResetCatalogs();
+        }
+
+        public void Dispose()
+        {
+            if (m_form != null) m_form.Dispose();
+        }
+
+        /// <summary>
+        /// Starts the main window as Program.Main does and waits until the splash gives way.
+        /// </summary>
+        private MainForm Start(params string[] args)
+        {
+            m_form = new MainForm(args);
+            m_form.Show();
+            SplashMovieControl splash = m_form.Get<SplashMovieControl>("m_splashMovie");
+            ViewerTests.WaitFor(() => !m_form.Controls.Contains(splash));
+            return m_form;
+        }
+
+        private HomeInstrumentSelector Home { get { return m_form.Get<HomeInstrumentSelector>("ctlHome"); } }
+        private ModelViewer FindParts { get { return m_form.Get<ModelViewer>("ctlFindParts"); } }
+        private ToolStrip Breadcrumb { get { return m_form.Get<ToolStrip>("tlStripModelNav"); } }
+
+        private void Open(string name)
+        {
+            HomeInstrumentSelectorItem tile = Home.All<HomeInstrumentSelectorItem>().First(t => t.ModelTitle == name);
+            tile.Call("OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+        }
+
+        /// <summary>
+        /// Clicks a point of the view's image, where the sample catalog's regions are.
+        /// </summary>
+        private void ClickImage(int x, int y)
+        {
+            IPBModelViewer viewer = FindParts.Get<IPBModelViewer>("ipbViewer");
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, viewer.Width / 2 - 240 + x, viewer.Height / 2 - 180 + y, 0);
+            viewer.Call("OnMouseMove", e);
+            viewer.Call("OnMouseClick", e);
+        }
+
+        private RegionDetailsControl TickAllInRegion(int x)
+        {
+            ClickImage(x, 180);
+            RegionDetailsControl details = FindParts.All<RegionDetailsControl>().Single();
+            foreach (DataGridViewRow row in details.Get<DataGridView>("dgvParts").Rows)
+            {
+                row.Cells[0].Value = true;
+            }
+            return details;
+        }
+
+        [Fact]
+        public void StartLoadsEveryCatalogOntoHomeByCategoryPastUnreadableFiles()
+        {
+            File.WriteAllText(Path.Combine(m_fixture.Catalogs, "broken.ipb2"), "not a catalog");
+            File.WriteAllText(Path.Combine(m_fixture.Catalogs, "PartsFinder.ipb2"), "meta data");
+            Start();
+            Assert.Equal(new[] { "GC Oven", "LC Detector", "LC Pump" }, m_form.Models.Select(m => m.Model.ModelName["en"]).OrderBy(n => n).ToArray());
+            Dictionary<string, int> groups = Home.All<HomeInstrumentSelectorGroup>().ToDictionary(g => g.InstrumentTypeName, g => g.All<HomeInstrumentSelectorItem>().Count());
+            Assert.Equal(2, groups.Count);
+            Assert.Equal(2, groups.Single(g => g.Key.ToUpper() == "LC").Value);
+        }
+
+        [Fact]
+        public void EditionsFollowTheSettings()
+        {
+            Start();
+            Assert.Equal(0, m_form.Models.Sum(m => m.Model.Views.Sum(v => v.Parts.Count(p => p.PartType != IPBModelPartType.Standard))));
+            m_form.Dispose();
+            PartsFinder.Properties.Settings.Default["ShowServiceParts"] = true;
+            try
+            {
+                Start();
+                Assert.StartsWith(PartsFinder.Properties.Resources.FSEEdition, m_form.Get<ToolStripLabel>("tslVersion").Text);
+                Assert.True(m_form.Models.Any(m => m.Model.Views.Any(v => v.Parts.Any(p => p.PartType == IPBModelPartType.Service))));
+                m_form.Dispose();
+                PartsFinder.Properties.Settings.Default["DisablePromotions"] = true;
+                Start();
+                Assert.StartsWith(PartsFinder.Properties.Resources.PartnerEdition, m_form.Get<ToolStripLabel>("tslVersion").Text);
+                Assert.False(m_form.Get<ToolStripButton>("tsbPromotions").Available);
+            }
+            finally
+            {
+                PartsFinder.Properties.Settings.Default["ShowServiceParts"] = false;
+                PartsFinder.Properties.Settings.Default["DisablePromotions"] = false;
+            }
+        }
+
+        [Fact]
+        public void OpenAnInstrumentFromHomeAndGoBackHome()
+        {
+            Start();
+            Open("LC Pump");
+            Assert.Equal("LC Pump", FindParts.Model.ModelName["en"]);
+            Assert.True(FindParts.Visible);
+            Assert.Equal(new[] { ">", "LC Pump" }, Breadcrumb.Items.Cast<ToolStripItem>().Skip(1).Select(i => i.Text).ToArray());
+            m_form.Get<ToolStripButton>("tsbHome").PerformClick();
+            Assert.True(Home.Visible);
+            Assert.Null(FindParts.Model);
+            Assert.Equal(1, Breadcrumb.Items.Count);
+        }
+
+        [Fact]
+        public void ViewerDrillsIntoASubViewBackReturnsAndPartsRegionsListTheirParts()
+        {
+            Start();
+            Open("LC Pump");
+            ClickImage(60, 180);
+            Assert.Equal("Pump", FindParts.Get<IPBModelViewer>("ipbViewer").CurrentView.Name);
+            Assert.Equal("Pump", Breadcrumb.Items[Breadcrumb.Items.Count - 1].Text);
+            FindParts.Get<Button>("btnBack").PerformClick();
+            Assert.Equal("Front", FindParts.Get<IPBModelViewer>("ipbViewer").CurrentView.Name);
+            Assert.Equal(3, Breadcrumb.Items.Count);
+
+            RegionDetailsControl details = TickAllInRegion(160);
+            Assert.Equal(new[] { "0905-1175", "5063-6589" }, details.Get<DataGridView>("dgvParts").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
+        public void ModelRegionsOpenTheNamedCatalog()
+        {
+            Start();
+            Open("LC Pump");
+            ClickImage(360, 180);
+            Assert.Equal("LC Detector", FindParts.Model.ModelName["en"]);
+            Assert.Equal("LC Detector", Breadcrumb.Items[Breadcrumb.Items.Count - 1].Text);
+            Assert.Equal(3, Breadcrumb.Items.Count);
+        }
+
+        [Fact]
+        public void SearchFromHomeFindsPartsByWordAndByPartNumberPrefix()
+        {
+            Start();
+            Assert.Equal(new[] { "0905-1175", "5063-6589" }, SearchFromHome("seals"));
+            Assert.Equal(new[] { "G1311-60004" }, SearchFromHome("G1311"));
+        }
+
+        private string[] SearchFromHome(string text)
+        {
+            Home.Get<TextBox>("txtSearch").Text = text;
+            Home.Get<Button>("btnSearch").PerformClick();
+            SearchControl search = Home.Get<SearchControl>("ctlSearch");
+            ViewerTests.WaitFor(() => !search.Get<System.ComponentModel.BackgroundWorker>("m_IPBSearcher").IsBusy && search.All<LinkLabel>().Any());
+            return search.All<SearchResultTable>().SelectMany(t => t.Parts).Select(p => p.Part.PartNumber).Distinct().OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void TickedPartsGoToThePartsListAndFavoritesWithBadges()
+        {
+            Start();
+            Open("LC Pump");
+            RegionDetailsControl details = TickAllInRegion(160);
+            details.Get<ToolStripButton>("tsbPartsList").PerformClick();
+            details.Get<ToolStripButton>("tsbFavorites").PerformClick();
+            Assert.Equal(2, m_form.Get<PartsListControl>("ctlPartsList").PartCount);
+            Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
+            Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbFavorites").Count);
+        }
+
+        [Fact]
+        public void PartsListChangesQuantitiesRemovesAndExportsCsv()
+        {
+            Start();
+            Open("LC Pump");
+            TickAllInRegion(160).Get<ToolStripButton>("tsbPartsList").PerformClick();
+            PartsListControl list = m_form.Get<PartsListControl>("ctlPartsList");
+            PartsListTable table = list.All<PartsListTable>().Single();
+            DataGridView grid = table.Get<DataGridView>("dgvParts");
+            int qty = table.Get<DataGridViewColumn>("clmQty").Index;
+            grid.Rows[0].Cells[qty].Value = "3";
+            Assert.Equal(4, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
+            string csv = Path.Combine(m_fixture.Server, "list.csv");
+            list.Call("ExportToCSV", csv);
+            Assert.Equal(new[] { "1,0905-1175", "1,5063-6589", "3,0905-1175", "3,5063-6589" }.Intersect(File.ReadAllLines(csv)).Count(), 2);
+            grid.Rows[0].Cells[qty].Value = "0";
+            Assert.Equal(1, list.PartCount);
+        }
+
+        [Fact]
+        public void FavoritesAreSavedOnCloseAndLoadedAtTheNextStart()
+        {
+            Start();
+            Open("LC Pump");
+            TickAllInRegion(160).Get<ToolStripButton>("tsbFavorites").PerformClick();
+            m_form.Close();
+            Start();
+            Assert.Equal(2, m_form.Get<FavoritesControl>("ctlFavorites").PartCount);
+            Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbFavorites").Count);
+        }
+
+        [Fact]
+        public void UpdatesPageListsTheServerCatalogsAndInstallsOneOntoHome()
+        {
+            Start();
+            UpdatesControl updates = m_form.Get<UpdatesControl>("ctlUpdates");
+            ViewerTests.WaitFor(() => updates.All<UpdatesListItem>().Any());
+            Assert.Equal(1, m_form.Get<ToolStripButtonCounter>("tsbUpdates").Count);
+            UpdatesListItem sampler = updates.Get<FlowLayoutPanel>("flowLayoutPanel1").All<UpdatesListItem>().Single();
+            Assert.Equal("Autosampler", sampler.ModelInfo.Name);
+            sampler.Checked = true;
+            AcceptLicenceWhenAsked();
+            updates.Get<ToolStripButton>("tsbInstallSelected").PerformClick();
+            ViewerTests.WaitFor(() => m_form.Models.Any(m => m.Model.ModelName["en"] == "Autosampler"));
+            Assert.True(File.Exists(Path.Combine(m_fixture.Catalogs, "sampler.ipb2")));
+        }
+
+        /// <summary>
+        /// The test's own answer to the licence prompt: Accept, once it is shown.
+        /// </summary>
+        private static void AcceptLicenceWhenAsked()
+        {
+            Timer timer = new Timer() { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                EULAForm eula = Application.OpenForms.OfType<EULAForm>().FirstOrDefault();
+                if (eula != null)
+                {
+                    timer.Stop();
+                    eula.Get<Button>("btnAccept").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void UninstallingATileDeletesTheFileAndRecordsTheName()
+        {
+            Start();
+            HomeInstrumentSelectorItem oven = Home.All<HomeInstrumentSelectorItem>().First(t => t.ModelTitle == "GC Oven");
+            oven.Call("OnMouseHover", EventArgs.Empty);
+            oven.Get<Button>("btnClose").PerformClick();
+            Assert.False(File.Exists(Path.Combine(m_fixture.Catalogs, "gcoven.ipb")));
+            Assert.Contains("GC Oven", PartsFinder.Properties.Settings.Default.RemovedModels.Cast<string>());
+            Assert.DoesNotContain(Home.All<HomeInstrumentSelectorItem>(), t => t.ModelTitle == "GC Oven");
+            PartsFinder.Properties.Settings.Default.RemovedModels.Remove("GC Oven");
+            PartsFinder.Properties.Settings.Default.Save();
+        }
+
+        [Fact]
+        public void CommandLineInstallsCatalogsAndReadsAConfiguration()
+        {
+            string config = Path.Combine(m_fixture.Server, "config.xml");
+            IPBModelConfigurations configs = new IPBModelConfigurations();
+            configs.AddConfiguration(CatalogTests.Configuration());
+            configs.SerializeToFile(config);
+            Start(config, Path.Combine(m_fixture.Server, "sampler.ipb2"));
+            ViewerTests.WaitFor(() => m_form.Models.Any(m => m.Model.ModelName["en"] == "Autosampler"));
+            Assert.True(File.Exists(Path.Combine(m_fixture.Catalogs, "sampler.ipb2")));
+            ViewerTests.WaitFor(() => Home.All<HomeInstrumentSelectorGroup>().Any(g => g.InstrumentTypeName == PartsFinder.Properties.Resources.ConfiguredInstruments));
+        }
+
+        [Fact]
+        public void HelpButtonShowsTheHelpPage()
+        {
+            Start();
+            m_form.Get<ToolStripButton>("tsbHelp").PerformClick();
+            Assert.True(m_form.Get<WebBrowser>("webBrowser1").Visible);
+            Assert.False(Home.Visible);
+            string help = m_form.Get<string>("m_defaultHtmlHelpLocation");
+            Assert.EndsWith(PartsFinder.Properties.Resources.HelpPath, help);
+        }
+    }
+}
