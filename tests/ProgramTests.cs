@@ -41,18 +41,9 @@ namespace Tests
         {
             if (Directory.Exists(Catalogs)) Directory.Delete(Catalogs, true);
             Directory.CreateDirectory(Catalogs);
-            File.WriteAllBytes(Path.Combine(Catalogs, "lcpump.ipb2"), Examples.MakeCatalog.Build("LC Pump", "A.1.6.1", "LC", "LC Detector").Let(Bytes));
-            File.WriteAllBytes(Path.Combine(Catalogs, "detector.ipb2"), Examples.MakeCatalog.Build("LC Detector", "A.1.6.1", "LC", "LC Pump").Let(Bytes));
-            File.WriteAllBytes(Path.Combine(Catalogs, "gcoven.ipb"), Examples.MakeCatalog.Build("GC Oven", "A.1.6.1", "GC", null).Let(Bytes));
-        }
-
-        private static byte[] Bytes(IPBModel model)
-        {
-            string path = Path.GetTempFileName();
-            model.SerializeToFile(path);
-            byte[] bytes = File.ReadAllBytes(path);
-            File.Delete(path);
-            return bytes;
+            UpdateTests.Save(Catalogs, "lcpump.ipb2", "LC Pump", "A.1.6.1", "LC Detector");
+            UpdateTests.Save(Catalogs, "detector.ipb2", "LC Detector", "A.1.6.1", "LC Pump");
+            UpdateTests.Save(Catalogs, "gcoven.ipb", "GC Oven", "A.1.6.1", null, "GC");
         }
 
         public void Dispose()
@@ -77,11 +68,6 @@ namespace Tests
 
     internal static class Extensions
     {
-        public static TResult Let<T, TResult>(this T value, Func<T, TResult> f)
-        {
-            return f(value);
-        }
-
         /// <summary>
         /// A private field of the program's classes, as the designer names it.
         /// </summary>

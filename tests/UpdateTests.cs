@@ -40,9 +40,9 @@ namespace Tests
             Directory.Delete(m_server, true);
         }
 
-        internal static void Save(string folder, string file, string name, string version)
+        internal static void Save(string folder, string file, string name, string version, string linkedModel = null, string category = "LC")
         {
-            MakeCatalog.Build(name, version, "LC", null).SerializeToFile(Path.Combine(folder, file));
+            MakeCatalog.Build(name, version, category, linkedModel).SerializeToFile(Path.Combine(folder, file));
         }
 
         private IPBUpdateChecker Checker()
