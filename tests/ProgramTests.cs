@@ -241,33 +241,43 @@ namespace Tests
         }
 
         [Fact]
-        public void SearchFromHomeFindsPartsByWordAndByPartNumberPrefix()
+        public void SearchFromHomeAndTheViewerFindsPartsByWordAndByPartNumberPrefix()
         {
             Start();
-            Assert.Equal(new[] { "0905-1175", "5063-6589" }, SearchFromHome("seals"));
-            Assert.Equal(new[] { "G1311-60004" }, SearchFromHome("G1311"));
+            Assert.Equal(new[] { "0905-1175", "5063-6589" }, Search(Home, "seals"));
+            Assert.Equal(new[] { "G1311-60004" }, Search(Home, "G1311"));
+            Open("GC Oven");
+            Assert.Equal(new[] { "3160-1017" }, Search(FindParts, "fans"));
         }
 
-        private string[] SearchFromHome(string text)
+        /// <summary>
+        /// Types in the search box of Home or of the viewer and waits for the results.
+        /// </summary>
+        private string[] Search(Control page, string text)
         {
-            Home.Get<TextBox>("txtSearch").Text = text;
-            Home.Get<Button>("btnSearch").PerformClick();
-            SearchControl search = Home.Get<SearchControl>("ctlSearch");
+            page.Get<TextBox>("txtSearch").Text = text;
+            page.Get<Button>("btnSearch").PerformClick();
+            SearchControl search = page.Get<SearchControl>("ctlSearch");
             ViewerTests.WaitFor(() => !search.Get<System.ComponentModel.BackgroundWorker>("m_IPBSearcher").IsBusy && search.All<LinkLabel>().Any());
             return search.All<SearchResultTable>().SelectMany(t => t.Parts).Select(p => p.Part.PartNumber).Distinct().OrderBy(n => n).ToArray();
         }
 
         [Fact]
-        public void TickedPartsGoToThePartsListAndFavoritesWithBadges()
+        public void TickedPartsGoToFavoritesAndFromThereToThePartsListWithBadges()
         {
             Start();
             Open("LC Pump");
-            RegionDetailsControl details = TickAllInRegion(160);
-            details.Get<ToolStripButton>("tsbPartsList").PerformClick();
-            details.Get<ToolStripButton>("tsbFavorites").PerformClick();
+            TickAllInRegion(160).Get<ToolStripButton>("tsbFavorites").PerformClick();
+            FavoritesControl favorites = m_form.Get<FavoritesControl>("ctlFavorites");
+            Assert.Equal(2, favorites.PartCount);
+            Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbFavorites").Count);
+            foreach (DataGridViewRow row in favorites.All<FavoritesPartsTable>().Single().Get<DataGridView>("dgvParts").Rows)
+            {
+                row.Cells[0].Value = true;
+            }
+            favorites.Get<ToolStripMenuItem>("favoritesToolStripMenuItem").PerformClick();
             Assert.Equal(2, m_form.Get<PartsListControl>("ctlPartsList").PartCount);
             Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
-            Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbFavorites").Count);
         }
 
         [Fact]
