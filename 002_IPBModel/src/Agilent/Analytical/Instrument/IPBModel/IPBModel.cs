@@ -494,9 +494,8 @@ namespace Agilent.Analytical.Instrument.IPBModel
                 // from a IList or ICollection (like the out-of-box List)
                 for (int i = partsToWrite.Count - 1; i >= 0; i--)
                 {
-                    // Remove service only, and driver provided parts from the list.
-                    // Service only have IPBModelViewRegionType as constants PriceOnly or ServiceKit.
-                    // Driver Provided is constant value of DriverProvided
+                    // Remove every part that is not a Standard part (IPBModelPartType Service or
+                    // NotForTrade) from the list.
                     if (partsToWrite[i].PartType != IPBModelPartType.Standard)
                     {
                         partsToWrite.Remove(partsToWrite[i]);
