@@ -155,11 +155,19 @@ namespace Tests
         {
             ClickImage(x, 180);
             RegionDetailsControl details = FindParts.All<RegionDetailsControl>().Single();
-            foreach (DataGridViewRow row in details.Get<DataGridView>("dgvParts").Rows)
+            TickAll(details);
+            return details;
+        }
+
+        /// <summary>
+        /// Ticks the check box of every row in the parts grid of a details control or parts table.
+        /// </summary>
+        private static void TickAll(Control owner)
+        {
+            foreach (DataGridViewRow row in owner.Get<DataGridView>("dgvParts").Rows)
             {
                 row.Cells[0].Value = true;
             }
-            return details;
         }
 
         [Fact]
@@ -271,10 +279,7 @@ namespace Tests
             FavoritesControl favorites = m_form.Get<FavoritesControl>("ctlFavorites");
             Assert.Equal(2, favorites.PartCount);
             Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbFavorites").Count);
-            foreach (DataGridViewRow row in favorites.All<FavoritesPartsTable>().Single().Get<DataGridView>("dgvParts").Rows)
-            {
-                row.Cells[0].Value = true;
-            }
+            TickAll(favorites.All<FavoritesPartsTable>().Single());
             favorites.Get<ToolStripMenuItem>("favoritesToolStripMenuItem").PerformClick();
             Assert.Equal(2, m_form.Get<PartsListControl>("ctlPartsList").PartCount);
             Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
@@ -294,7 +299,7 @@ namespace Tests
             Assert.Equal(4, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
             string csv = Path.Combine(m_fixture.Server, "list.csv");
             list.Call("ExportToCSV", csv);
-            Assert.Equal(new[] { "1,0905-1175", "1,5063-6589", "3,0905-1175", "3,5063-6589" }.Intersect(File.ReadAllLines(csv)).Count(), 2);
+            Assert.Equal(new[] { "3," + table.Parts[0].Part.PartNumber, "1," + table.Parts[1].Part.PartNumber }, File.ReadAllLines(csv));
             grid.Rows[0].Cells[qty].Value = "0";
             Assert.Equal(1, list.PartCount);
         }
