@@ -22,7 +22,7 @@ if ! curl -s -o /dev/null http://127.0.0.1:8765/versions.xml; then
   mono stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe "$SERVER" > /tmp/partsfinder-server.log 2>&1 &
   sleep 1
 fi
-export PATH="$PWD/stubs/bin:$PATH" MONO_IOMAP=all
+export MONO_IOMAP=all
 RUN="mono 005_PartsFinder/bin/Debug/net48/PartsFinder.exe"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1280x1024x24" $RUN "$@"

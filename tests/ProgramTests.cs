@@ -291,16 +291,25 @@ namespace Tests
             Start();
             Open("LC Pump");
             TickAllInRegion(160).Get<ToolStripButton>("tsbPartsList").PerformClick();
+            m_form.Get<ToolStripButtonCounter>("tsbPartsList").PerformClick();
             PartsListControl list = m_form.Get<PartsListControl>("ctlPartsList");
             PartsListTable table = list.All<PartsListTable>().Single();
             DataGridView grid = table.Get<DataGridView>("dgvParts");
             int qty = table.Get<DataGridViewColumn>("clmQty").Index;
-            grid.Rows[0].Cells[qty].Value = "3";
+            void Type(string text)
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[qty];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = text;
+                grid.EndEdit();
+                Application.DoEvents();
+            }
+            Type("3");
             Assert.Equal(4, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
             string csv = Path.Combine(m_fixture.Server, "list.csv");
             list.Call("ExportToCSV", csv);
             Assert.Equal(new[] { "3," + table.Parts[0].Part.PartNumber, "1," + table.Parts[1].Part.PartNumber }, File.ReadAllLines(csv));
-            grid.Rows[0].Cells[qty].Value = "0";
+            Type("0");
             Assert.Equal(1, list.PartCount);
         }
 

@@ -98,8 +98,19 @@ namespace PartsFinder
 				int qty = m_parts[e.RowIndex].Quantity;
 				if(Int32.TryParse(cell.FormattedValue.ToString().Replace(".", "").Replace(",", ""), out qty))
 				{
+					// A typed quantity arrives while the grid is still ending the edit. Removing the row,
+					// or raising PartCountChanged (its handlers read Parts, which clears CurrentCell),
+					// would end that edit again and re-enter here, so the count is kept now for Parts
+					// and the rest is done once the edit has ended.
+					if(cell.IsInEditMode)
+					{
+						if(qty != 0)
+							m_parts[e.RowIndex].Quantity = qty;
+						BeginInvoke(new DataGridViewCellEventHandler(dgvParts_CellValueChanged), sender, e);
+						return;
+					}
 					// A quantity of zero removes the row. The early return matters because the row
-					// no longer exists and line 113 would index past it.
+					// no longer exists and the write-back below would index past it.
 					if(qty == 0)
 					{
 						RemovePart(m_parts[e.RowIndex]);
