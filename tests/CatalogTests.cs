@@ -106,6 +106,7 @@ namespace Tests
             Assert.False(model.CheckIfNewerAvailable("A.1.6.1", "A.1.6.1"));
             Assert.False(model.CheckIfNewerAvailable("B.1.6.1", "A.9.9.9"));
             Assert.False(model.CheckIfNewerAvailable("A.2.0.0", "A.1.9.9"));
+            Assert.False(IPBModel.CheckMinVersionNeeded(new IPBModel()));
         }
 
         [Fact]
@@ -145,6 +146,7 @@ namespace Tests
             Assert.Contains("<font class=\"fail\">" + issues.Count + "</font>", html);
             Assert.Contains("<th>Could Not Locate Linked View</th>", html);
             Assert.Contains("<td>Front</td><td>Pump</td><td>Nowhere</td>", html);
+            Assert.Contains("<th>Has ShowServiceParts but no parts</th>", html);
         }
 
         [Fact]
@@ -159,6 +161,7 @@ namespace Tests
             Assert.Equal("Pump", text.GetLocaleFromDictionary(new CultureInfo("de-DE")));
             Assert.Null(text.GetLocaleFromDictionary("fr"));
             Assert.Equal("", new LocalizationDictionary().GetLocaleFromDictionary(new CultureInfo("fr-FR")));
+            Assert.Equal("", text.GetLocaleFromDictionary(new CultureInfo("de-AT"), false));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.Analytical.Instrument.IPBModel;
@@ -65,6 +66,7 @@ namespace Tests
             Assert.Equal("A.1.6.2", pump.Version);
             Assert.Equal("http://127.0.0.1:" + Port + "/lcpump.ipb2", pump.Link);
             Assert.Equal("LC Pump", pump.LocalizedDescriptions[0].Name);
+            Assert.Equal(2, IPBCurrentVersions.Deserialize(new IPBCurrentVersions() { Models = updates }.Serialize()).Models.Length);
         }
 
         [Fact]
@@ -101,6 +103,17 @@ namespace Tests
         {
             IPBUpdateChecker checker = Checker();
             Assert.Throws<ArgumentException>(() => checker.BeginIPBModelDownload("http://127.0.0.1:" + Port + "/oven.ipb", Path.Combine("..", "oven.ipb"), "oven"));
+            string relative = Path.GetFileName(m_local);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(m_local);
+            try
+            {
+                Assert.Throws<ArgumentException>(() => new IPBUpdateChecker("http://127.0.0.1:" + Port + "/versions.xml", relative).BeginIPBModelDownload("http://127.0.0.1:" + Port + "/oven.ipb", Path.Combine("..", "oven.ipb"), "oven"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
 
             string failed = null;
             ManualResetEvent done = new ManualResetEvent(false);
@@ -109,6 +122,44 @@ namespace Tests
             checker.BeginIPBModelDownload("http://127.0.0.1:" + Port + "/none.ipb2", "none.ipb2", "none");
             Assert.True(done.WaitOne(20000));
             Assert.Equal("none", failed);
+        }
+
+        [Fact]
+        public void ACheckAndADownloadRunSideBySideAndEachCancelsAlone()
+        {
+            // A port that takes connections and never answers, so a request to it stays open.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            string silentUrl = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/";
+            try
+            {
+                ManualResetEvent checkDone = new ManualResetEvent(false), downloaded = new ManualResetEvent(false);
+                Exception checkError = null;
+                IPBUpdateChecker checker = Checker();
+                checker.IPBUpdateCheckSuccess += (s, e) => checkDone.Set();
+                checker.IPBUpdateCheckFailure += (s, e) => { checkError = e.Error; checkDone.Set(); };
+                checker.BeginIPBModelDownload(silentUrl + "first.ipb2", "first.ipb2", "first");
+                checker.CheckForUpdates();
+                Assert.True(checkDone.WaitOne(20000));
+                Assert.Null(checkError);
+
+                checker = new IPBUpdateChecker(silentUrl + "versions.xml", m_local);
+                checkDone.Reset();
+                checker.IPBUpdateCheckFailure += (s, e) => checkDone.Set();
+                checker.IPBDownloadSuccess += (s, e) => downloaded.Set();
+                checker.CheckForUpdates();
+                Thread.Sleep(500);
+                checker.BeginIPBModelDownload("http://127.0.0.1:" + Port + "/sampler.ipb2", "sampler.ipb2", "sampler");
+                Assert.True(downloaded.WaitOne(20000));
+                checker.BeginIPBModelDownload(silentUrl + "second.ipb2", "second.ipb2", "second");
+                checker.CancelUpdateCheck();
+                Assert.True(checkDone.WaitOne(20000));
+                Assert.True(checker.IsBusy);
+            }
+            finally
+            {
+                silent.Stop();
+            }
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace Agilent.Analytical.Installation.CustomActions
                 ProcessStartInfo psi = new ProcessStartInfo(application, arguments);
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
 
-                Process process = new Process();
+                using Process process = new Process();
                 process.StartInfo = psi;
 
                 process.Start();

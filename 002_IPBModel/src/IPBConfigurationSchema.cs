@@ -46,7 +46,7 @@ public class IPBModelConfigurations {
 
             ms.Position = 0;
 
-            System.IO.FileStream outs = System.IO.File.Create(filePath);
+            using System.IO.FileStream outs = System.IO.File.Create(filePath);
             var buffer = ms.GetBuffer();
             outs.Write(buffer, 0, (int)ms.Length);
             outs.Flush();
@@ -63,7 +63,7 @@ public class IPBModelConfigurations {
     public static IPBModelConfigurations DeserializeFromFile(string filePath)
     {
         System.IO.FileInfo fi = new System.IO.FileInfo(filePath);
-        System.IO.FileStream fs = fi.OpenRead();
+        using System.IO.FileStream fs = fi.OpenRead();
         XmlSerializer s = new XmlSerializer(typeof(IPBModelConfigurations));
         IPBModelConfigurations model = (IPBModelConfigurations)s.Deserialize(fs);
 
@@ -170,7 +170,7 @@ public class IPBModelConfiguration {
 
             ms.Position = 0;
 
-            System.IO.FileStream outs = System.IO.File.Create(filePath);
+            using System.IO.FileStream outs = System.IO.File.Create(filePath);
             var buffer = ms.GetBuffer();
             outs.Write(buffer, 0, (int)ms.Length);
             outs.Flush();
@@ -187,7 +187,7 @@ public class IPBModelConfiguration {
     public static IPBModelConfiguration DeserializeFromFile(string filePath)
     {
         System.IO.FileInfo fi = new System.IO.FileInfo(filePath);
-        System.IO.FileStream fs = fi.OpenRead();
+        using System.IO.FileStream fs = fi.OpenRead();
         XmlSerializer s = new XmlSerializer(typeof(IPBModelConfiguration));
         IPBModelConfiguration model = (IPBModelConfiguration)s.Deserialize(fs);
 

@@ -188,11 +188,11 @@ using System.Globalization;
                 return this[ cultureInfo.EnglishName ];
 
             // if we are to search down the heirarchy of locales, try it.
-            if (cultureInfo.Parent != null && cultureInfo.Parent.TwoLetterISOLanguageName != "iv")    // this is to say not culture invariant.
+            if (useLanguageFallback && cultureInfo.Parent != null && cultureInfo.Parent.TwoLetterISOLanguageName != "iv")    // this is to say not culture invariant.
                 return GetLocaleFromDictionary( cultureInfo.Parent );
 
             // finally try for the the most common situation.
-            if (this.ContainsKey("en"))
+            if (useLanguageFallback && this.ContainsKey("en"))
                 return GetLocaleFromDictionary( "en" ) ?? string.Empty;
 
             // worst case, return an empty string so nothing is displayed.

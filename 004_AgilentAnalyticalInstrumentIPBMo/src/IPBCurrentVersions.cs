@@ -29,8 +29,8 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
 
         /// <summary>
-        /// Returns the XML as text. A StringWriter reports UTF-16, so the declaration says utf-16
-        /// even though Deserialize(String) reads the text back as UTF-8 bytes.
+        /// Returns the XML as text. A StringWriter reports UTF-16, so the declaration says utf-16;
+        /// Deserialize(String) reads the text as it is and does not go by that declaration.
         /// </summary>
         public String Serialize()
         {
@@ -53,14 +53,14 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
 
         /// <summary>
-        /// The string is encoded as UTF-8 bytes, and XmlSerializer then reads the bytes using the
-        /// XML declaration or a byte-order mark.
+        /// The text is read as characters, so the encoding named in its XML declaration plays no
+        /// part.
         /// </summary>
         public static IPBCurrentVersions Deserialize(String xmlString)
         {
-            using (Stream buffer = new MemoryStream(Encoding.UTF8.GetBytes(xmlString)))
+            using (TextReader buffer = new StringReader(xmlString))
             {
-                return Deserialize(buffer);
+                return (IPBCurrentVersions)new XmlSerializer(typeof(IPBCurrentVersions)).Deserialize(buffer);
             }
         }
 

@@ -8,14 +8,16 @@ using System.IO;
 namespace Agilent.Analytical.Instrument.IPBModel
 {
     /// <summary>
-    /// Checks a server for newer model versions on a background worker. Downloads run one at a time
-    /// on a single WebClient, and any further requests wait in a FIFO queue.
+    /// Checks a server for newer model versions on a background worker, with a WebClient of its
+    /// own. Downloads run one at a time on another WebClient, and any further requests wait in a
+    /// FIFO queue.
     /// </summary>
     public class IPBUpdateChecker
     {
         #region Fields
 
         private WebClient m_webClient;
+        private WebClient m_checkClient = new WebClient();
         private Uri m_sourceUri;
         private String m_baseIPBDir;
         private BackgroundWorker m_ipbChecker = new BackgroundWorker();
@@ -84,7 +86,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
             String fullPath = Path.Combine(m_baseIPBDir, ipbModelDestinationPath);
             // Rejects destinations that resolve outside the model folder, such as "..\\x.ipb" or a
             // rooted path.
-            if (!IsInsideBaseDir(fullPath))
+            if (!IsInsideBaseDir(ipbModelDestinationPath))
             {
                 throw new ArgumentException("The destination path must be inside the IPB model folder.", "ipbModelDestinationPath");
             }
@@ -189,14 +191,14 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
 
         /// <summary>
-        /// This cancels only an async WebClient operation. The OpenRead inside DoWork is
-        /// synchronous and is unaffected.
+        /// Aborts the request of a running check, which then ends through IPBUpdateCheckFailure. A
+        /// running model download goes on.
         /// </summary>
         public void CancelUpdateCheck()
         {
-            if (m_webClient.IsBusy)
+            if (m_ipbChecker.IsBusy)
             {
-                m_webClient.CancelAsync();
+                m_checkClient.CancelAsync();
             }
         }
 
@@ -252,7 +254,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
         {
             // Get the latest version info from the server
             IPBCurrentVersions currentVersions;
-            using (Stream serverStream = m_webClient.OpenRead(m_sourceUri))
+            using (Stream serverStream = m_checkClient.OpenRead(m_sourceUri))
             {
                 currentVersions = IPBCurrentVersions.Deserialize(serverStream);
             }
@@ -264,9 +266,9 @@ namespace Agilent.Analytical.Instrument.IPBModel
             String[] localModelDocs = Directory.GetFiles(m_baseIPBDir, "*.ipb*");
             foreach (String localModel in localModelDocs)
             {
-                // Files whose path contains "ipb2", in any case, are parsed first. Plain .ipb
+                // Files whose name contains "ipb2", in any case, are parsed first. Plain .ipb
                 // files are handled only after every v2 file has been seen.
-                if (Regex.Match(localModel, "ipb2", RegexOptions.IgnoreCase).Success)
+                if (Regex.Match(Path.GetFileName(localModel), "ipb2", RegexOptions.IgnoreCase).Success)
                 {
                     try
                     {

@@ -154,7 +154,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
       // Nothing happens, and no licence prompt is shown, when no row is ticked.
       if (ipbModelArray != null && ipbModelArray.Length != 0)
       {
-        EULAForm eulaForm = new EULAForm();
+        using EULAForm eulaForm = new EULAForm();
         eulaForm.StartPosition = FormStartPosition.CenterParent;
         if (eulaForm.ShowDialog() == DialogResult.Yes)
         {
@@ -233,7 +233,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
     {
       lblManualStatus.Text = "";
 
-      OpenFileDialog ofd = new OpenFileDialog();
+      using OpenFileDialog ofd = new OpenFileDialog();
       ofd.Filter = this.m_resourceMgr.GetString("strOpenFileMask");
       ofd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
       if (ofd.ShowDialog() == DialogResult.OK)
@@ -259,7 +259,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
               dfi.IsReadOnly = false;
             }
 
-            EULAForm eulaForm = new EULAForm();
+            using EULAForm eulaForm = new EULAForm();
             eulaForm.StartPosition = FormStartPosition.CenterParent;
             if (eulaForm.ShowDialog() == DialogResult.Yes)
             {

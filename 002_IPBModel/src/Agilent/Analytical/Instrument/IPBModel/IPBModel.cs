@@ -348,16 +348,20 @@ namespace Agilent.Analytical.Instrument.IPBModel
                 retainPF1680 = false;
             }
 
-            if (version[1].Length > 0) {
+            if (version.Length > 1 && version[1].Length > 0) {
                 if (Convert.ToInt32(version[1]) > PF_MAJOR) {
                     retainPF1680 = false;
+                }
+                // A lower major part is older whatever the minor part says.
+                else if (Convert.ToInt32(version[1]) < PF_MAJOR) {
+                    return retainPF1680;
                 }
             }
             else {
                 retainPF1680 = false;
             }
 
-            if (version[2].Length > 0) {
+            if (version.Length > 2 && version[2].Length > 0) {
                 if (Convert.ToInt32(version[2]) > PF_MINOR) {
                     retainPF1680 = false;
                 }
@@ -571,12 +575,15 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
 
         /// <summary>
-        /// Removes the locale from the region display texts.
+        /// Removes the locale from the region display texts and the part descriptions.
         /// </summary>
         public void RemoveLocalizedParts( string localeID ) {
             foreach ( IPBModelView view in this.Views ) {
                 foreach ( IPBModelViewRegion region in view.Regions ) {
                     region.RegionDisplayText.RemoveLocaleFromDictionary( localeID );
+                }
+                foreach ( IPBModelViewRegionPart part in view.Parts ) {
+                    part.Descriptions.RemoveLocaleFromDictionary( localeID );
                 }
             }
         }

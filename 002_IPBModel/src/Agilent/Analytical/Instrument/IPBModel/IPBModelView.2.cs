@@ -536,9 +536,8 @@ namespace Agilent.Analytical.Instrument.IPBModel
             {
                 MemoryStream ms = new MemoryStream();
                 // RawFormat saves the image in the format it was decoded from. A bitmap created in
-                // memory has no encoder for its raw format, so Save throws and the empty array
-                // below is returned.
-                img.Save(ms, img.RawFormat);
+                // memory has no encoder for its raw format, so it is saved as PNG.
+                img.Save(ms, img.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.MemoryBmp) ? System.Drawing.Imaging.ImageFormat.Png : img.RawFormat);
                 return ms.ToArray();
             }
             catch
@@ -556,7 +555,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
         {
             FileInfo modelViewFile = new FileInfo(modelViewFilePath);
             // create the read parser
-            FileStream fs = modelViewFile.OpenRead();
+            using FileStream fs = modelViewFile.OpenRead();
             // Reading goes through the default constructor, so a file without an ID element still
             // gets a fresh GUID.
             XmlSerializer ipbmvModuleSeri = new XmlSerializer(typeof(IPBModelView));
@@ -581,7 +580,7 @@ namespace Agilent.Analytical.Instrument.IPBModel
             // before File.Create truncates the existing file.
             ipbvModuleSerial.Serialize(memStream, this);
             memStream.Position = 0;
-            FileStream fs = File.Create(ipbvModulePath);
+            using FileStream fs = File.Create(ipbvModulePath);
             // GetBuffer returns the whole internal buffer, which can be longer than the data. The
             // write is limited to Length so that no trailing zero bytes reach the file.
             byte[] bufferNeed = memStream.GetBuffer();

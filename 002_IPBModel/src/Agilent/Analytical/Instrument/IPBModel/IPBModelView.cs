@@ -302,8 +302,8 @@ namespace Agilent.Analytical.Instrument.IPBModel
         /// <summary>
         /// Builds an HTML fragment, not a full page. Each issue type gets its own section, and the
         /// sections always appear in the fixed order below. The count in the heading covers every
-        /// item in Issues. A type with no line below, such as the ShowServiceParts issues, is
-        /// counted but gets no section, so a new Issue type needs its own line here to be listed.
+        /// item in Issues. A type with no line below is counted but gets no section, so a new
+        /// Issue type needs its own line here to be listed.
         /// </summary>
         public String HTMLReport
         {
@@ -337,6 +337,10 @@ namespace Agilent.Analytical.Instrument.IPBModel
                     issuesTable += createIssueTable(Issues.OfType<IssueRegionIDContainsNoParts>());
 
                     issuesTable += createIssueTable(Issues.OfType<IssueRegionNameContainsNoParts>());
+
+                    issuesTable += createIssueTable(Issues.OfType<IssueRegionIDContainsNoServiceParts>());
+
+                    issuesTable += createIssueTable(Issues.OfType<IssueRegionNameContainsNoServiceParts>());
 
                     issuesTable += createIssueTable(Issues.OfType<IssueRegionMissingActionValue>());
 
@@ -781,10 +785,6 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
     }
 
-       /// <summary>
-       /// HTMLReport has no section for this type. Instances still count toward the issue total,
-       /// but their rows are never listed.
-       /// </summary>
        public class IssueRegionIDContainsNoServiceParts : Issue
        {
            public String IssueDescriptionGeneric { get { return "Has ShowServiceParts but no parts"; } }
@@ -825,10 +825,6 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
     }
 
-       /// <summary>
-       /// Like IssueRegionIDContainsNoServiceParts, this type has no section in HTMLReport, so its
-       /// instances are counted but not listed.
-       /// </summary>
        public class IssueRegionNameContainsNoServiceParts : Issue
        {
            public String IssueDescriptionGeneric { get { return "Has ShowServiceParts but no parts"; } }
