@@ -171,6 +171,14 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 // the clicked region onto that entry.
                 m_History.Add(new IPBModelViewRegionPair(m_currentView, null));
 
+                // A running animation belongs to the old image, so it is stopped before the image
+                // is replaced; the new image starts its own on the next paint.
+                if (currentlyAnimating)
+                {
+                    ImageAnimator.StopAnimate(Image, new EventHandler(this.OnFrameChanged));
+                    currentlyAnimating = false;
+                }
+
                 // Frame count is reset per view so UpdateImageAnimation plays a multi-frame image
                 // once through from the start.
                 Image = m_currentView.Image;
@@ -682,7 +690,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 cm.Matrix00 =  cm.Matrix11 = cm.Matrix22 = cm.Matrix44 = 1;
                 cm.Matrix33 = (float)ImageOpacity;
 
-                ImageAttributes ia = new ImageAttributes();
+                using ImageAttributes ia = new ImageAttributes();
                 ia.SetColorMatrix(cm);
 
                 Rectangle imageDestination =
@@ -695,22 +703,22 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 // of centring.
                 if (m_currentView.IsServiceView)
                 {
-                    Image fseImage = Resources.FSEicon;
+                    using Image fseImage = Resources.FSEicon;
                     pe.Graphics.DrawImage(fseImage, 20, 20);
                 }
 
 
                 if (showLeftArrow)
                 {
-                    Image leftArrow = Resources.turn1;
-                    // Arrows and their hint boxes are placed from the paint clip rectangle and sit
-                    // beside the arrow image, pointing inward.
-                    pe.Graphics.DrawImage(leftArrow, new PointF(pe.ClipRectangle.Left+2, pe.ClipRectangle.Height / 2 - leftArrow.Height / 2));
+                    using Image leftArrow = Resources.turn1;
+                    // Arrows and their hint boxes are placed from the control's client rectangle,
+                    // where the mouse strips are, and sit beside the arrow image, pointing inward.
+                    pe.Graphics.DrawImage(leftArrow, new PointF(ClientRectangle.Left+2, ClientRectangle.Height / 2 - leftArrow.Height / 2));
                     if (overLeftArrow)
                     {
                         SizeF tipSize = pe.Graphics.MeasureString(Resources.RotateLeft, indexFont);
-                        float xOrigin = pe.ClipRectangle.Left + leftArrow.Width + 5;
-                        float yOrigin = pe.ClipRectangle.Height / 2 - tipSize.Height / 2;
+                        float xOrigin = ClientRectangle.Left + leftArrow.Width + 5;
+                        float yOrigin = ClientRectangle.Height / 2 - tipSize.Height / 2;
                         float width = tipSize.Width + 5;
                         float height = tipSize.Height + 5;
                         pe.Graphics.FillPath(new SolidBrush(Color.FromArgb(225, Color.White)), RoundedRectangle.Create(xOrigin, yOrigin, width, height));
@@ -721,13 +729,13 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 }
                 if (showRightArrow)
                 {
-                    Image rightArrow = Resources.turn2;
-                    pe.Graphics.DrawImage(rightArrow, new PointF(pe.ClipRectangle.Right-2-rightArrow.Width, pe.ClipRectangle.Height / 2 - rightArrow.Height / 2));
+                    using Image rightArrow = Resources.turn2;
+                    pe.Graphics.DrawImage(rightArrow, new PointF(ClientRectangle.Right-2-rightArrow.Width, ClientRectangle.Height / 2 - rightArrow.Height / 2));
                     if (overRightArrow)
                     {
                         SizeF tipSize = pe.Graphics.MeasureString(Resources.RotateRight, indexFont);
-                        float xOrigin = pe.ClipRectangle.Right - rightArrow.Width - tipSize.Width - 5;
-                        float yOrigin = pe.ClipRectangle.Height / 2 - tipSize.Height / 2;
+                        float xOrigin = ClientRectangle.Right - rightArrow.Width - tipSize.Width - 5;
+                        float yOrigin = ClientRectangle.Height / 2 - tipSize.Height / 2;
                         float width = tipSize.Width + 5;
                         float height = tipSize.Height + 5;
                         pe.Graphics.FillPath(new SolidBrush(Color.FromArgb(225, Color.White)), RoundedRectangle.Create(xOrigin, yOrigin, width, height));
@@ -737,13 +745,13 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 }
                 if (showTopArrow)
                 {
-                    Image topArrow = Resources.arrow_up;
-                    pe.Graphics.DrawImage(topArrow, new PointF(pe.ClipRectangle.Width / 2 - topArrow.Width / 2, pe.ClipRectangle.Top+2));
+                    using Image topArrow = Resources.arrow_up;
+                    pe.Graphics.DrawImage(topArrow, new PointF(ClientRectangle.Width / 2 - topArrow.Width / 2, ClientRectangle.Top+2));
                     if (overTopArrow)
                     {
                         SizeF tipSize = pe.Graphics.MeasureString(Resources.RotateTop, indexFont);
-                        float xOrigin = pe.ClipRectangle.Width / 2 - tipSize.Width / 2;
-                        float yOrigin = pe.ClipRectangle.Top + topArrow.Height + 5;
+                        float xOrigin = ClientRectangle.Width / 2 - tipSize.Width / 2;
+                        float yOrigin = ClientRectangle.Top + topArrow.Height + 5;
                         float width = tipSize.Width + 5;
                         float height = tipSize.Height + 5;
                         pe.Graphics.FillPath(new SolidBrush(Color.FromArgb(225, Color.White)), RoundedRectangle.Create(xOrigin, yOrigin, width, height));
@@ -753,13 +761,13 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 }
                 if (showBottomArrow)
                 {
-                    Image bottomArrow = Resources.arrow_down;
-                    pe.Graphics.DrawImage(bottomArrow, new PointF(pe.ClipRectangle.Width / 2 - bottomArrow.Width / 2, pe.ClipRectangle.Bottom-2-Resources.arrow_down.Height));
+                    using Image bottomArrow = Resources.arrow_down;
+                    pe.Graphics.DrawImage(bottomArrow, new PointF(ClientRectangle.Width / 2 - bottomArrow.Width / 2, ClientRectangle.Bottom-2-bottomArrow.Height));
                     if (overBottomArrow)
                     {
                         SizeF tipSize = pe.Graphics.MeasureString(Resources.RotateBottom, indexFont);
-                        float xOrigin = pe.ClipRectangle.Width / 2 - tipSize.Width / 2;
-                        float yOrigin = pe.ClipRectangle.Bottom - bottomArrow.Height - tipSize.Height - 5;
+                        float xOrigin = ClientRectangle.Width / 2 - tipSize.Width / 2;
+                        float yOrigin = ClientRectangle.Bottom - bottomArrow.Height - tipSize.Height - 5;
                         float width = tipSize.Width + 5;
                         float height = tipSize.Height + 5;
                         pe.Graphics.FillPath(new SolidBrush(Color.FromArgb(225, Color.White)), RoundedRectangle.Create(xOrigin, yOrigin, width, height));
@@ -779,7 +787,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         RectangleF labelRectangle = region.LabelPath;
                         labelRectangle.X += imageDestination.Left;
                         labelRectangle.Y += imageDestination.Top;
-                        StringFormat format = new StringFormat(StringFormatFlags.NoClip);
+                        using StringFormat format = new StringFormat(StringFormatFlags.NoClip);
                         format.Alignment = StringAlignment.Center;
                         pe.Graphics.DrawString(
                             region.RegionDisplayText.GetLocaleFromDictionary(System.Globalization.CultureInfo.CurrentUICulture),
@@ -792,7 +800,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 // transformed so the stored path stays untouched for the next paint and hit test.
                 if (drawRegion != null)
                 {
-                    GraphicsPath translatedPath = (GraphicsPath)drawRegion.Path.Clone();
+                    using GraphicsPath translatedPath = (GraphicsPath)drawRegion.Path.Clone();
                     translatedPath.Transform(translateMatrix);
 
                     // Service navigation and service parts regions get only the thicker outline and no fill, so the
@@ -903,7 +911,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
 
 
 
-                foreach (IPBModelViewRegionPart part in m_currentView.Parts)
+                foreach (IPBModelViewRegionPart part in m_currentView.Parts ?? new IPBModelViewRegionPart[0])
                 {
                     if (part.Region == toolTipRegion.ID)
                     {
@@ -935,12 +943,12 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
 
                         }
                         newLines++;
-                        // "\n..." is added exactly once, on the fourth part, to show that more
-                        // exist.
-                        if (newLines == 4)
+                        // "\n..." is added exactly once, on the fifth part, to show that more
+                        // exist than the four shown.
+                        if (newLines == 5)
                         {
                             partsString += "\n...";
-                            // Once four lines are shown and a service part has been seen, nothing
+                            // Once the marker is shown and a service part has been seen, nothing
                             // further can change the output, so the loop ends early.
                             if (isFSEReplace)
                             {
@@ -952,7 +960,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         if (part.PartType != IPBModelPartType.Standard)
                         {
                             isFSEReplace = true;
-                            if (newLines >= 4)
+                            if (newLines >= 5)
                             {
                                 break;
                             }
@@ -1012,7 +1020,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
             {
                 foreach (IPBModelViewRegion region in m_currentView.Regions)
                 {
-                    GraphicsPath translatedPath = (GraphicsPath)region.Path.Clone();
+                    using GraphicsPath translatedPath = (GraphicsPath)region.Path.Clone();
                     translatedPath.Transform(translateMatrix);
                     if (translatedPath.IsVisible(mp))
                     {
