@@ -35,10 +35,11 @@ namespace Tests
 
         /// <summary>
         /// A fresh catalog folder with the LC Pump (linking to the LC Detector), the LC Detector and
-        /// a GC Oven.
+        /// a GC Oven, and no favorites.
         /// </summary>
         public void ResetCatalogs()
         {
+            if (Directory.Exists(Favorites)) Directory.Delete(Favorites, true);
             if (Directory.Exists(Catalogs)) Directory.Delete(Catalogs, true);
             Directory.CreateDirectory(Catalogs);
             UpdateTests.Save(Catalogs, "lcpump.ipb2", "LC Pump", "A.1.6.1", "LC Detector");
@@ -180,6 +181,8 @@ namespace Tests
             Dictionary<string, int> groups = Home.All<HomeInstrumentSelectorGroup>().ToDictionary(g => g.InstrumentTypeName, g => g.All<HomeInstrumentSelectorItem>().Count());
             Assert.Equal(2, groups.Count);
             Assert.Equal(2, groups.Single(g => g.Key.ToUpper() == "LC").Value);
+            HomeInstrumentSelectorGroup lc = Home.All<HomeInstrumentSelectorGroup>().Single(g => g.InstrumentTypeName.ToUpper() == "LC");
+            Assert.Equal(new[] { "LC Detector", "LC Pump" }, lc.GetItems().OrderBy(i => i.Left).Select(i => i.ModelTitle).ToArray());
         }
 
         [Fact]
@@ -254,6 +257,11 @@ namespace Tests
             Start();
             Assert.Equal(new[] { "0905-1175", "5063-6589" }, Search(Home, "seals"));
             Assert.Equal(new[] { "G1311-60004" }, Search(Home, "G1311"));
+            // A search typed once the last one has run, but before its end was handled, is not lost.
+            Home.Get<TextBox>("txtSearch").Text = "seals";
+            Home.Get<Button>("btnSearch").PerformClick();
+            System.Threading.Thread.Sleep(300);
+            Assert.Equal(new[] { "3160-1017" }, Search(Home, "fans"));
             Open("GC Oven");
             Assert.Equal(new[] { "3160-1017" }, Search(FindParts, "fans"));
         }
@@ -279,7 +287,11 @@ namespace Tests
             FavoritesControl favorites = m_form.Get<FavoritesControl>("ctlFavorites");
             Assert.Equal(2, favorites.PartCount);
             Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbFavorites").Count);
-            TickAll(favorites.All<FavoritesPartsTable>().Single());
+            // A stored favorite can come without its view and region, twice.
+            IPBModelViewRegionPart seal = favorites.All<FavoritesPartsTable>().Single().Parts[0].Part;
+            favorites.AddParts(new[] { new PartsTablePart(seal, null, null, 1), new PartsTablePart(seal, null, null, 1) });
+            Assert.Equal(3, favorites.PartCount);
+            TickAll(favorites.All<FavoritesPartsTable>().First());
             favorites.Get<ToolStripMenuItem>("favoritesToolStripMenuItem").PerformClick();
             Assert.Equal(2, m_form.Get<PartsListControl>("ctlPartsList").PartCount);
             Assert.Equal(2, m_form.Get<ToolStripButtonCounter>("tsbPartsList").Count);
@@ -339,6 +351,11 @@ namespace Tests
             updates.Get<ToolStripButton>("tsbInstallSelected").PerformClick();
             ViewerTests.WaitFor(() => m_form.Models.Any(m => m.Model.ModelName["en"] == "Autosampler"));
             Assert.True(File.Exists(Path.Combine(m_fixture.Catalogs, "sampler.ipb2")));
+
+            // An update of the instrument open in the viewer sends the viewer back to Home.
+            Open("LC Pump");
+            m_form.Call("UpdateInstalled", new UpdateInstalledEventArgs(new IPBModelInfo() { ID = "lcpump.ipb2" }));
+            ViewerTests.WaitFor(() => Home.Visible);
         }
 
         /// <summary>

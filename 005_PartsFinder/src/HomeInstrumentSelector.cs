@@ -317,6 +317,7 @@ namespace PartsFinder
                     // The configuration group was found. Add the instrument to it.
                     var configuredItem = new HomeInstrumentSelectorItem(item.ModelInfo, config);
                     configuredItem.Updated = item.Updated;
+                    configuredItem.SetFSEIconVisible = item.SetFSEIconVisible;
                     configGroup.AddItem(configuredItem);
                 }
                 else
@@ -327,8 +328,6 @@ namespace PartsFinder
                     configGroup.InstrumentTypeName = Properties.Resources.ConfiguredInstruments;
                     var configuredItem = new HomeInstrumentSelectorItem(item.ModelInfo, config);
                     configuredItem.Updated = item.Updated;
-                    // Only a newly created configured group copies the service-level icon flag;
-                    // items added to an existing configured group leave it at its default.
                     configuredItem.SetFSEIconVisible = item.SetFSEIconVisible;
                     configGroup.AddItem(configuredItem);
                     InsertGroup(configGroup, 0);
@@ -426,6 +425,19 @@ namespace PartsFinder
         public void AddConfiguration(IPBModelConfiguration configuration)
         {
             m_configs.Add(configuration);
+
+            // Configurations load beside the catalogs, so an instrument listed before its
+            // configuration arrived is added again to get its configured entry as well.
+            foreach (HomeInstrumentSelectorGroup group in Items)
+            {
+                foreach (HomeInstrumentSelectorItem item in group.GetItems())
+                {
+                    if (!group.IsConfiguredGroup && item.ModelInfo.Model.ConfigurationMatchName == configuration.modelName)
+                    {
+                        AddItem(item.ModelInfo, item.Updated);
+                    }
+                }
+            }
         }
 
         void item_InstrumentSelected(object sender, InstrumentSelectedEventArgs e)

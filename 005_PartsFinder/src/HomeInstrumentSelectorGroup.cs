@@ -239,13 +239,13 @@ namespace PartsFinder
                 var sorted = new List<HomeInstrumentSelectorItem>(flowInstrumentsOfType.Controls.Cast<HomeInstrumentSelectorItem>()
                     .OrderBy(item => item.ModelTitle).ToList());
 
-                // Indexes are assigned in reverse title order because the panel lays children out
-                // from the highest index down, so titles show A to Z.
-                int i = sorted.Count - 1;
+                // Indexes are assigned in title order because the panel lays children out from
+                // index 0 up, so titles show A to Z.
+                int i = 0;
                 foreach (var item in sorted)
                 {
                     flowInstrumentsOfType.Controls.SetChildIndex(item, i);
-                    --i;
+                    ++i;
                 }
             }
         }

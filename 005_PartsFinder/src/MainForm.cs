@@ -251,7 +251,7 @@ namespace PartsFinder
                     if (ctlFindParts.Model != null && result.Model.ConfigurationMatchName == ctlFindParts.Model.ConfigurationMatchName)
                     {
                         ctlFindParts.Model = null;
-                        if (tsbFindParts.Selected)
+                        if (tsbFindParts.Checked)
                         {
                             ShowFindParts();
                         }

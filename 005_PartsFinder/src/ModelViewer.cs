@@ -169,6 +169,7 @@ namespace PartsFinder
             foreach (RegionDetailsControl detailControl in detailControls)
             {
                 this.Controls.Remove(detailControl);
+                detailControl.Dispose();
             }
 
             // Reset so the next Back press goes past the details layer instead of trying to close

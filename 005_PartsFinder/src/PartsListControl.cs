@@ -216,25 +216,25 @@ namespace PartsFinder
         {
             string printableText = GetPartsListTxt();
 
-            Font printFont = new Font(Font.FontFamily, 10);
+            using Font printFont = new Font(Font.FontFamily, 10);
 
             PrintDocument printDoc = new PrintDocument();
             printDoc.PrintPage += (sender, ev) =>
             {
                 int current;
                 int lines;
-                // Measures the characters that fit within the margins so the remaining text can
-                // carry over to the next page. It measures with the control's Font, not printFont,
-                // and so does DrawString below.
-                ev.Graphics.MeasureString(printableText, Font, ev.MarginBounds.Size, StringFormat.GenericTypographic,
-                                           out current, out lines);
-
                 StringFormat format = StringFormat.GenericTypographic;
                 format.Alignment = StringAlignment.Near;
                 format.LineAlignment = StringAlignment.Near;
                 format.FormatFlags = StringFormatFlags.LineLimit;
                 format.Trimming = StringTrimming.Word;
                 format.SetTabStops(0f, new[] { 75f, 100f });
+
+                // Measures the characters that fit within the margins so the remaining text can
+                // carry over to the next page. It measures with the control's Font, not printFont,
+                // and with the format that DrawString below uses, so it counts what is drawn.
+                ev.Graphics.MeasureString(printableText, Font, ev.MarginBounds.Size, format,
+                                           out current, out lines);
 
                 ev.Graphics.DrawString(printableText, Font, Brushes.Black, ev.MarginBounds, format);
                 // Drops the characters that fit on this page; the next PrintPage call starts from
@@ -403,7 +403,7 @@ namespace PartsFinder
                 {
                     // The tab separators line up with the tab stops set in Print, so the printed
                     // columns align.
-                    builder.AppendLine(part.Quantity + "\t" + part.Part.PartNumber + "\t" + part.Part.GetDisplayString(part.ViewAndRegion.View));
+                    builder.AppendLine(part.Quantity + "\t" + part.Part.PartNumber + "\t" + part.Part.GetDisplayString(part.ViewAndRegion?.View));
                 }
                 builder.AppendLine();
             }

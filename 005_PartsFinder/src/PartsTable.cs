@@ -336,7 +336,7 @@ namespace PartsFinder
 			if(iIndex < 0)
 			{
 				m_parts.Add(part);
-				int iRow = dgvParts.Rows.Add(false, part.Quantity, strModelTitle, part.Part.PartNumber, part.Part.PartNumber, part.Part.GetDisplayString(part.ViewAndRegion.View));
+				int iRow = dgvParts.Rows.Add(false, part.Quantity, strModelTitle, part.Part.PartNumber, part.Part.PartNumber, part.Part.GetDisplayString(part.ViewAndRegion?.View));
 				dgvParts.Rows[iRow].Cells[clmLink.Index].ToolTipText = Properties.Resources.LinkToolTip;
 				if (clmParentView.Displayed)
 					dgvParts.Rows[iRow].Cells[clmParentView.Index].ToolTipText = Properties.Resources.ViewToolTip;
@@ -370,7 +370,7 @@ namespace PartsFinder
 				DataGridViewRow row = dgvParts.Rows[iIndex];
 				// Cells[0].Value is passed back in so that replacing the row's values keeps the
 				// user's tick.
-				row.SetValues(row.Cells[0].Value, part.Quantity, strModelTitle, part.Part.PartNumber, part.Part.PartNumber, part.Part.GetDisplayString(part.ViewAndRegion.View));	
+				row.SetValues(row.Cells[0].Value, part.Quantity, strModelTitle, part.Part.PartNumber, part.Part.PartNumber, part.Part.GetDisplayString(part.ViewAndRegion?.View));	
 			}
 			if(PartCountChanged != null)
 				PartCountChanged(this, new PartsListPartEventArgs(PartCount));

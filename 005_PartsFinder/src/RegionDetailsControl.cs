@@ -348,17 +348,17 @@ namespace PartsFinder
                 if (m_mouseDown)
                 {
                     if (pressedRenderer != null)
-                        pressedRenderer.DrawBackground(e.Graphics, e.ClipRectangle);
+                        pressedRenderer.DrawBackground(e.Graphics, ClientRectangle, e.ClipRectangle);
                 }
                 else if (m_mouseOver)
                 {
                     if (hotRenderer != null)
-                        hotRenderer.DrawBackground(e.Graphics, e.ClipRectangle);
+                        hotRenderer.DrawBackground(e.Graphics, ClientRectangle, e.ClipRectangle);
                 }
                 else
                 {
                     if (normalRenderer != null)
-                        normalRenderer.DrawBackground(e.Graphics, e.ClipRectangle);
+                        normalRenderer.DrawBackground(e.Graphics, ClientRectangle, e.ClipRectangle);
                 }
             }
             else

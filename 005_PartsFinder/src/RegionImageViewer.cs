@@ -33,9 +33,8 @@ namespace PartsFinder
         }
 
         /// <summary>
-        /// Draws the highlight and label straight onto the view's own Image object, so whatever
-        /// else shows that same Image also shows the drawing. A null part leaves the viewer empty,
-        /// and its buttons then raise no events.
+        /// Draws the highlight and label onto the Image that the view decodes for this viewer
+        /// alone. A null part leaves the viewer empty, and its buttons then raise no events.
         /// </summary>
         public RegionImageViewer(PartsTablePart partToView)
             : this()
@@ -45,10 +44,10 @@ namespace PartsFinder
             {
                 lblTitle.Text = string.Format(Resources.QuickViewTitlePattern, partToView.Part.PartNumber, partToView.Part.GetDisplayString(partToView.ViewAndRegion.View));
                 Image img = partToView.ViewAndRegion.View.Image;
-                Graphics g = Graphics.FromImage(img);
+                using Graphics g = Graphics.FromImage(img);
                 // An alpha of 165 out of 255 lets the diagram show through the filled region.
-                SolidBrush fillBrush = new SolidBrush(Color.FromArgb(165, Color.LightSteelBlue));
-                Pen highlightPen = new Pen(ControlPaint.Dark(Color.LightSteelBlue));
+                using SolidBrush fillBrush = new SolidBrush(Color.FromArgb(165, Color.LightSteelBlue));
+                using Pen highlightPen = new Pen(ControlPaint.Dark(Color.LightSteelBlue));
                 g.FillPath(fillBrush, partToView.ViewAndRegion.Region.Path);
                 g.DrawPath(highlightPen, partToView.ViewAndRegion.Region.Path);
                 this.pbRegionImage.Image = img;
@@ -59,7 +58,7 @@ namespace PartsFinder
                 // label.
                 if (!string.IsNullOrEmpty(displayText))
                 {
-                    Font displayFont = new Font(SystemFonts.IconTitleFont, FontStyle.Bold);
+                    using Font displayFont = new Font(SystemFonts.IconTitleFont, FontStyle.Bold);
                     RectangleF bounds = partToView.ViewAndRegion.Region.Path.GetBounds();
                     SizeF displayTextSize = g.MeasureString(displayText, displayFont);
                     float displayTextWidth = displayTextSize.Width + 5;
@@ -105,12 +104,14 @@ namespace PartsFinder
                     if ((y + displayTextHeight) > img.Height)
                         y -= ((y + displayTextHeight) - img.Height);
 
-                    SolidBrush roundedBrush = new SolidBrush(ControlPaint.Dark(Color.LightSteelBlue));
+                    using SolidBrush roundedBrush = new SolidBrush(ControlPaint.Dark(Color.LightSteelBlue));
                     // An almost opaque white backing (alpha 225) keeps the text readable over the
                     // diagram. The box is 5 px larger than the measured text, and the text is
                     // inset by 2 px.
-                    g.FillPath(new SolidBrush(Color.FromArgb(225, Color.White)), RoundedRectangle.Create(x, y, displayTextWidth, displayTextHeight));
-                    g.DrawPath(highlightPen, RoundedRectangle.Create(x, y, displayTextWidth, displayTextHeight));
+                    using SolidBrush backingBrush = new SolidBrush(Color.FromArgb(225, Color.White));
+                    using GraphicsPath backingPath = RoundedRectangle.Create(x, y, displayTextWidth, displayTextHeight);
+                    g.FillPath(backingBrush, backingPath);
+                    g.DrawPath(highlightPen, backingPath);
                     g.DrawString(displayText, displayFont, roundedBrush, new PointF(x + 2, y + 2));
                 }
             }

@@ -118,12 +118,13 @@ namespace PartsFinder
         }
 
         /// <summary>
-        /// A cancelled run discards its partial results and starts any queued search. Cancellation
-        /// with nothing queued leaves the panel empty and the status text as it was.
+        /// A cancelled run, or one that ended with a search queued behind it, discards its results
+        /// and starts the queued search. Cancellation with nothing queued leaves the panel empty
+        /// and the status text as it was.
         /// </summary>
         private void m_IPBSearcher_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || m_searchQueue.Count > 0)
             {
                 flowLayoutPanel1.Controls.Clear();
                 if (m_searchQueue.Count > 0)
@@ -183,7 +184,8 @@ namespace PartsFinder
                             }
                             // AutoSize is off, so the height is measured by hand to fit every
                             // line.
-                            extLinkMessage.Height = (int)extLinkMessage.CreateGraphics().MeasureString(extLinkMessage.Text, extLinkMessage.Font).Height + 4;
+                            using Graphics measureGraphics = extLinkMessage.CreateGraphics();
+                            extLinkMessage.Height = (int)measureGraphics.MeasureString(extLinkMessage.Text, extLinkMessage.Font).Height + 4;
                             flowLayoutPanel1.Controls.Add(extLinkMessage);
                         }
                     }

@@ -322,7 +322,7 @@ namespace PartsFinder
 
                 lblNoPartsInList3.Text = PartsFinder.Properties.Resources.AllPartsUpToDate;
                 lblNoPartsInList3.Visible = true;
-                flowLayoutPanel1.Visible = false;
+                flowLayoutPanel3.Visible = false;
             }
         }
 
@@ -380,7 +380,7 @@ namespace PartsFinder
                         {
                             bool alreadyAdded = false;
                             // Check for updates already in the list
-                            foreach (Control control in flowLayoutPanel3.Controls)
+                            foreach (Control control in GetUpdateItems (flowLayoutPanel3))
                             {
                                 UpdatesListItem existingItem = control as UpdatesListItem;
                                 if (existingItem != null && existingItem.ModelInfo.ID == modelInfo.ID)
@@ -473,7 +473,7 @@ namespace PartsFinder
 
         private void tsbManual_Click (object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog ();
+            using OpenFileDialog dialog = new OpenFileDialog ();
             dialog.Filter = PartsFinder.Properties.Resources.OpenFileMask;
             dialog.InitialDirectory = Environment.GetFolderPath (Environment.SpecialFolder.Desktop);
             if (dialog.ShowDialog () == DialogResult.OK)
@@ -560,7 +560,7 @@ namespace PartsFinder
 
             if (modelInfoList.Count > 0)
             {
-                Form eulaForm = new Agilent.Analytical.Instrument.IPBModel.EULAForm ();
+                using Form eulaForm = new Agilent.Analytical.Instrument.IPBModel.EULAForm ();
                 eulaForm.StartPosition = FormStartPosition.CenterParent;
                 if (eulaForm.ShowDialog () == DialogResult.Yes)
                 {
