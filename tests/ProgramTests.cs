@@ -124,11 +124,25 @@ namespace Tests
         /// </summary>
         private MainForm Start(params string[] args)
         {
+            UiThread();
             m_form = new MainForm(args);
             m_form.Show();
             SplashMovieControl splash = m_form.Get<SplashMovieControl>("m_splashMovie");
             ViewerTests.WaitFor(() => !m_form.Controls.Contains(splash));
             return m_form;
+        }
+
+        /// <summary>
+        /// Background work ends on this thread's message loop, as under Application.Run. Mono's
+        /// WinForms context posts through one control made on the first thread that used it, and
+        /// a test may run on another thread, so that control is made anew on this one.
+        /// </summary>
+        internal static void UiThread()
+        {
+            Control control = new Control();
+            control.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, control);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         private HomeInstrumentSelector Home { get { return m_form.Get<HomeInstrumentSelector>("ctlHome"); } }

@@ -142,6 +142,7 @@ namespace Tests
                 checker.CheckForUpdates();
                 Assert.True(checkDone.WaitOne(20000));
                 Assert.Null(checkError);
+                checker.CancelIPBModelDownload();
 
                 checker = new IPBUpdateChecker(silentUrl + "versions.xml", m_local);
                 checkDone.Reset();
@@ -155,6 +156,7 @@ namespace Tests
                 checker.CancelUpdateCheck();
                 Assert.True(checkDone.WaitOne(20000));
                 Assert.True(checker.IsBusy);
+                checker.CancelIPBModelDownload();
             }
             finally
             {
@@ -165,6 +167,7 @@ namespace Tests
         [Fact]
         public void UpdateFormListsOneRowPerUpdateAfterItsCheck()
         {
+            ProgramTests.UiThread();
             using (UpdateForm form = new UpdateForm("http://127.0.0.1:" + Port + "/versions.xml", m_local))
             {
                 form.Show();

@@ -115,13 +115,12 @@ namespace Tests
             // Three frames of a 2 x 2 GIF.
             m_model.PrimaryView.ImageData = Convert.FromBase64String("R0lGODlhAgACAPAAAP8AAAAAACH5BAAKAAAAIf8LTkVUU0NBUEUyLjADAQAAACwAAAAAAgACAAACAoRRACH5BAAKAAAALAAAAAACAAIAgAAA/wAAAAIChFEAIfkEAAoAAAAsAAAAAAIAAgCAAIAAAAAAAgKEUQA7");
             m_viewer.SetCurrentView(m_model.PrimaryView);
-            using (Bitmap bitmap = new Bitmap(480, 360))
-            {
-                m_viewer.DrawToBitmap(bitmap, new Rectangle(0, 0, 480, 360));
-                Assert.True(m_viewer.Get<bool>("currentlyAnimating"));
-                m_viewer.SetCurrentView(m_model.Views[2]);
-                Assert.False(m_viewer.Get<bool>("currentlyAnimating"));
-            }
+            // The step that each paint takes; the viewer has no window here, so the animator's
+            // repaints go nowhere.
+            m_viewer.UpdateImageAnimation();
+            Assert.True(m_viewer.Get<bool>("currentlyAnimating"));
+            m_viewer.SetCurrentView(m_model.Views[2]);
+            Assert.False(m_viewer.Get<bool>("currentlyAnimating"));
         }
 
         internal static void WaitFor(Func<bool> condition)
