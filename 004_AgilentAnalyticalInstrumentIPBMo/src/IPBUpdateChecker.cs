@@ -191,8 +191,9 @@ namespace Agilent.Analytical.Instrument.IPBModel
         }
 
         /// <summary>
-        /// Aborts the request of a running check, which then ends through IPBUpdateCheckFailure. A
-        /// running model download goes on.
+        /// Aborts the server request of a running check, which then ends through
+        /// IPBUpdateCheckFailure; a check already past its request still finishes. A running model
+        /// download goes on.
         /// </summary>
         public void CancelUpdateCheck()
         {
