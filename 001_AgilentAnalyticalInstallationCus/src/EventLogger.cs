@@ -105,7 +105,7 @@ namespace Agilent.Analytical.Installation.CustomActions
                 try
                 {
                     // Walks the InnerException chain until it ends in null.
-                    e = (System.Exception)e.InnerException;
+                    e = e.InnerException;
                 }
                 catch
                 {

@@ -37,10 +37,9 @@ namespace Agilent.Analytical.Installation.CustomActions
 
             try
             {
-                string logDateTime = string.Empty;
                 // The date format follows the current culture, so the column layout changes with
                 // the machine's settings.
-                logDateTime = DateTime.Now.ToShortDateString().Replace('/', '-');
+                string logDateTime = DateTime.Now.ToShortDateString().Replace('/', '-');
                 // Pads the date to at least 16 characters, and always adds at least one space even
                 // when it is already that long.
                 do

@@ -4,8 +4,6 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Security.AccessControl;
-using System.Diagnostics.SymbolStore;
-using System.Security.Cryptography;
 
 namespace Agilent.Analytical.Installation.CustomActions
 {
@@ -63,7 +61,7 @@ namespace Agilent.Analytical.Installation.CustomActions
                 if (action.Equals(INSTALL) || action.Equals(UNINSTALL))
                 {
                     // Execute MergeRHtml program
-                    string argument = "\"" + tDir.FullName + "\" " + guid + " " + action.ToLower() + "  \"" + productName + "\"";
+                    string argument = "\"" + tDir.FullName + "\" " + guid + " " + action + "  \"" + productName + "\"";
                     return RunApplication(application, argument);
                 }
             }
