@@ -232,9 +232,8 @@ namespace Agilent.Analytical.Instrument.IPBModel
                 }
                 return null;
             }
-            set { IPBModelView newPrimaryView = value;
-                    if ( newPrimaryView != null && m_views.Contains( newPrimaryView ) )
-                        this.PrimaryViewID = newPrimaryView.ID;
+            set { if ( value != null && m_views.Contains( value ) )
+                        this.PrimaryViewID = value.ID;
             }
         }
 
@@ -257,9 +256,8 @@ namespace Agilent.Analytical.Instrument.IPBModel
                 }
                 return null;
             }
-            set { IPBModelView newThumbnailView = value;
-                    if ( newThumbnailView != null && m_views.Contains( newThumbnailView ) )
-                        this.ThumbnailViewID = newThumbnailView.ID;
+            set { if ( value != null && m_views.Contains( value ) )
+                        this.ThumbnailViewID = value.ID;
             }
         }
 
@@ -440,21 +438,21 @@ namespace Agilent.Analytical.Instrument.IPBModel
         public bool CheckIfNewerAvailable(String installed, String available)
         {
             string[] installedArrayOfVersions = installed.Split('.');
-            string[] availableArrayOfVersionsm = available.Split('.');
+            string[] availableArrayOfVersions = available.Split('.');
 
-            if (availableArrayOfVersionsm[0].ToCharArray()[0] > installedArrayOfVersions[0].ToCharArray()[0])
+            if (availableArrayOfVersions[0].ToCharArray()[0] > installedArrayOfVersions[0].ToCharArray()[0])
                 return true;
-            if (availableArrayOfVersionsm[0].ToCharArray()[0] < installedArrayOfVersions[0].ToCharArray()[0])
+            if (availableArrayOfVersions[0].ToCharArray()[0] < installedArrayOfVersions[0].ToCharArray()[0])
                 return false;
-            if (int.Parse(availableArrayOfVersionsm[1]) > int.Parse(installedArrayOfVersions[1]))
+            if (int.Parse(availableArrayOfVersions[1]) > int.Parse(installedArrayOfVersions[1]))
                 return true;
-            if (int.Parse(availableArrayOfVersionsm[1]) < int.Parse(installedArrayOfVersions[1]))
+            if (int.Parse(availableArrayOfVersions[1]) < int.Parse(installedArrayOfVersions[1]))
                 return false;
-            if (int.Parse(availableArrayOfVersionsm[2]) > int.Parse(installedArrayOfVersions[2]))
+            if (int.Parse(availableArrayOfVersions[2]) > int.Parse(installedArrayOfVersions[2]))
                 return true;
-            if (int.Parse(availableArrayOfVersionsm[2]) < int.Parse(installedArrayOfVersions[2]))
+            if (int.Parse(availableArrayOfVersions[2]) < int.Parse(installedArrayOfVersions[2]))
                 return false;
-            if (int.Parse(availableArrayOfVersionsm[3]) > int.Parse(installedArrayOfVersions[3]))
+            if (int.Parse(availableArrayOfVersions[3]) > int.Parse(installedArrayOfVersions[3]))
                 return true;
 
             return false;
@@ -468,12 +466,10 @@ namespace Agilent.Analytical.Instrument.IPBModel
         /// <returns>IPB Model of the service IPB Model not a view or part.</returns>
         public static IPBModel StripServicePartsFromModel(IPBModel model)
         {
-            IPBModel tempIPBModel = model;
-
-            if (!model.ServiceLevelModel) return tempIPBModel;
+            if (!model.ServiceLevelModel) return model;
 
             // Remove service views from views.
-            List<IPBModelView> viewsToWrite = tempIPBModel.Views.ToList();
+            List<IPBModelView> viewsToWrite = model.Views.ToList();
 
             // There is a reverse iteration through the list that is safest when removing items
             // from a IList or ICollection (like the out-of-box List)
@@ -485,14 +481,14 @@ namespace Agilent.Analytical.Instrument.IPBModel
                 }
             }
 
-            tempIPBModel.Views = viewsToWrite.ToArray();
+            model.Views = viewsToWrite.ToArray();
 
             // Remove service parts from views
-            Int32 viewsCount = tempIPBModel.Views.Length;
+            Int32 viewsCount = model.Views.Length;
             for (int viewCount = 0; viewCount < viewsCount; viewCount++)
             {
                 // Remove service parts from the view part list
-                List<IPBModelViewRegionPart> partsToWrite = tempIPBModel.Views[viewCount].Parts.ToList();
+                List<IPBModelViewRegionPart> partsToWrite = model.Views[viewCount].Parts.ToList();
 
                 // There is a reverse iteration through the list that is safest when removing items
                 // from a IList or ICollection (like the out-of-box List)
@@ -506,10 +502,10 @@ namespace Agilent.Analytical.Instrument.IPBModel
                     }
                 }
 
-                tempIPBModel.Views[viewCount].Parts = partsToWrite.ToArray();
+                model.Views[viewCount].Parts = partsToWrite.ToArray();
 
                 // Remove service Regions from the views regions.
-                List<IPBModelViewRegion> regionsToWrite = tempIPBModel.Views[viewCount].Regions.ToList();
+                List<IPBModelViewRegion> regionsToWrite = model.Views[viewCount].Regions.ToList();
 
                 // Remove service related items from the regions list
                 for (int j = regionsToWrite.Count - 1; j >= 0; j--)
@@ -521,11 +517,11 @@ namespace Agilent.Analytical.Instrument.IPBModel
                     }
                 }
 
-                tempIPBModel.Views[viewCount].Regions = regionsToWrite.ToArray();
+                model.Views[viewCount].Regions = regionsToWrite.ToArray();
 
             }
              
-            return tempIPBModel;
+            return model;
         }
 
         /// <summary>

@@ -446,12 +446,12 @@ namespace Agilent.Analytical.Instrument.IPBModel
                             // ID and the parent view's name.
                             if(newViewAndRegion.View.ID == this.ID)
                             {
-                                foreach(IPBModelViewRegionPair history1 in history)
+                                foreach(IPBModelViewRegionPair visited in history)
                                 {
                                     // The part is exposed only if the user arrived through the
                                     // named parent view and region somewhere in the navigation
                                     // history.
-                                    if (history1.Region != null && history1.View != null && history1.View.Name == linkOverride.ParentViewName && history1.Region.ID == linkOverride.ParentRegionID)
+                                    if (visited.Region != null && visited.View != null && visited.View.Name == linkOverride.ParentViewName && visited.Region.ID == linkOverride.ParentRegionID)
                                     {
                                         // The first matching override and pair wins, and later
                                         // matches are ignored. The region comes from the override
