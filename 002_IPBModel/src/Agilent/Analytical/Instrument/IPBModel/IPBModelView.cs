@@ -1,258 +1,48 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Xml.Serialization;
 using System.Drawing;
+using System.IO;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 
 namespace Agilent.Analytical.Instrument.IPBModel
 {
     /// <summary>
-    /// A plain key/value pair of strings. A default instance has both Key and Value null, because
-    /// the struct's fields are never given a starting value.
+    /// A combination of a view and a region in it.
     /// </summary>
-    [Serializable]
-    public struct SearchReplacement
-    {
-        private string k, v;
-
-        public SearchReplacement(string key, string val) { k = key; v = val; }
-        public string Key { get { return k; } set { k = value; } }
-        public string Value { get { return v; } set { v = value; } }
-    }
-
-    /// <summary>
-    /// Wrapper for a list of set-and-replace overrides.
-    /// </summary>
-    public class IPBModelConfigOverrides
-    {
-        private List<IPBModelConfigPartsOverride> m_parts = new List<IPBModelConfigPartsOverride>();
-        private List<IPBModelConfigRegionOverride> m_regions = new List<IPBModelConfigRegionOverride>();
-
-        public IPBModelConfigOverrides()
-        {
-        }
-
-        /// <summary>
-        /// An array of overrides that explain how to replace stuff in parts.
-        /// </summary>
-        public IPBModelConfigPartsOverride[] PartsOverrides
-        {
-            // Returns a fresh copy of the stored list, so editing the returned array does not
-            // change this object. To change the overrides, assign a whole new array.
-            get { return m_parts.ToArray(); }
-            set
-            {
-                // The given array is copied into a new list, so later edits to the caller's array
-                // are not seen here. Assigning null throws from the List constructor instead of
-                // clearing the overrides.
-                m_parts = new List<IPBModelConfigPartsOverride>(value);
-            }
-        }
-        public IPBModelConfigRegionOverride[] RegionOverrides
-        {
-            get { return m_regions.ToArray(); }
-            // Same copy-in and copy-out rules as PartsOverrides. A null assignment throws here as
-            // well.
-            set { m_regions = new List<IPBModelConfigRegionOverride>(value); }
-        }
-    }
-
-    /// <summary>
-    /// A combination of a config element and the parts it exposes.
-    /// </summary>
-    [Serializable]
-   public class IPBModelConfigPart
-    {
-       /// <summary>
-       /// Region defaults to 0 until it is set. PartLocation, Callout and PartType stay null unless
-       /// a caller fills them in.
-       /// </summary>
-       private int m_regionId;
-       private string m_partNumber;
-       private string m_partDescription;
-       private string m_callOut;
-       private string m_location;
-       private string m_type;
-
-       public IPBModelConfigPart()
-       {
-       }
-
-        /// <summary>
-        /// Exposed type of the part. Usually matches the config element's PartType
-        /// </summary>
-        public String PartType
-        {
-            get { return m_type; }
-            set { m_type = value; }
-        }
-
-        /// <summary>
-        /// Part location, if listed :/
-        /// </summary>
-        public String PartLocation
-        {
-            get { return m_location; }
-            set { m_location = value; }
-        }
-
-        /// <summary>
-        /// Region ID of ... the region.
-        /// </summary>
-        public int Region
-        {
-            get { return m_regionId; }
-            set { m_regionId = value; }
-        }
-
-        /// <summary>
-        /// Callout umber.
-        /// </summary>
-        public string Callout
-        {
-            get { return m_callOut; }
-            set { m_callOut = value; }
-        }
-
-        /// <summary>
-        /// Part number for exposed specific part.
-        /// </summary>
-        public string PartNumber
-        {
-            get { return m_partNumber; }
-            set { m_partNumber = value; }
-        }
-
-        /// <summary>
-        /// Part description for exposed specific part.
-        /// </summary>
-        public string PartDescription
-        {
-            get { return m_partDescription; }
-            set { m_partDescription = value; }
-        }
-
-    }
-
-    /// <summary>
-    /// A set of replacements for matched parts. If a Part's config element & part type
-    /// match this override's config element & part type, the partnumber is replaced with
-    /// the override's partnumber, and the settings are replaced with those in this object's
-    /// settings array.
-    /// </summary>
-    public class IPBModelConfigPartsOverride
+    public class IPBModelViewRegionPair
     {
         /// <summary>
-        /// Wrapper to replace part details.
+        /// Default constructor.
         /// </summary>
-        public IPBModelConfigPartsOverride()
+        public IPBModelViewRegionPair()
         {
         }
 
         /// <summary>
-        /// Name of config element in question.
+        /// Constructor with view and region.
         /// </summary>
-        public String ConfigElementName
+        /// <param name="view">View containing region.</param>
+        /// <param name="region">Region containing key part.</param>
+        public IPBModelViewRegionPair(IPBModelView view, IPBModelViewRegion region)
         {
-            get;
-            set;
+            View = view;
+            Region = region;
         }
 
         /// <summary>
-        /// Config element part type.
+        /// The view containing the region.
         /// </summary>
-        public String ConfigPartType
-        {
-            get;
-            set;
+        public IPBModelView View { 
+            get; 
+            set; 
         }
 
         /// <summary>
-        /// View containing the linking pair.
+        /// The Region containing the key part.
         /// </summary>
-        public String ParentViewName
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// ID of the target's parent (the source of the HTTP link)
-        /// </summary>
-        public int ParentRegionID
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// ViewRegion pairs for how to rewire the view.
-        /// I.e. to exppose a part of the ExampleModule part keyed as targetPartNumberReplacement
-        /// by settings this region's caption to "This: " + targetPartDescriptionReplacement, 
-        /// you would set a ViewRegionPair containing the Region used to get to targetPartNumberReplacement
-        /// with a caption replacement value of "This: " + targetPartDescriptionReplacement.
-        /// </summary>
-        public IPBModelViewRegionPair[] OverrideViewAndRegions
-        {
-            get;
-            set;
-        }
-    }
-
-    /// <summary>
-    /// A replacement of a region's caption text, matched by config element name and value.
-    /// </summary>
-    public class IPBModelConfigRegionOverride
-    {
-        /// <summary>
-        /// Wrapper to replace caption text of region from a "tie" region in a different view.
-        /// </summary>
-        public IPBModelConfigRegionOverride()
-        {
-        }
-
-        /// <summary>
-        /// Name of config element in question.
-        /// </summary>
-        public String ConfigElementName
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// Config element value.
-        /// </summary>
-        public String ConfigElementValue
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// View containing the linking pair.
-        /// </summary>
-        public String ParentViewName
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// ID of the target's parent (the source of the HTTP link)
-        /// </summary>
-        public int ParentRegionID
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// View that holds the target region
-        /// </summary>
-        public String OverrideViewName
+        public IPBModelViewRegion Region
         { 
             get; 
             set; 
@@ -260,704 +50,623 @@ namespace Agilent.Analytical.Instrument.IPBModel
     }
 
     /// <summary>
-    /// The validation issues found for an IPB model.
+    /// A clickable region of a view.
     /// </summary>
     [Serializable]
-    public class IPBModelIssues
+    public class IPBModelViewRegion
     {
-        public String IPBModelName
+        /// <summary>
+        /// Wrapper for a region in a view
+        /// </summary>
+        public IPBModelViewRegion() 
         {
-            get
-            {
-                return m_ipbModelName;
-            } 
         }
 
         /// <summary>
-        /// Stays at DateTime.MinValue when the single-argument constructor is used, because only
-        /// the two-argument constructor sets it.
+        /// The region ID.
         /// </summary>
-        private DateTime m_modifiedDate;
-
-        public DateTime ModifiedTime
+        public int ID
         {
-            get
-            {
-                return m_modifiedDate;
-            } 
+            get;
+            set;
         }
 
         /// <summary>
-        /// Returns the live list itself, not a copy, so callers can add to or remove from it
-        /// directly.
+        /// The region name
         /// </summary>
-        public List<Issue> Issues
-        {
-            get
-            {
-                return m_ipbIssues;
-            }
-        }
-
-        /// <summary>
-        /// Builds an HTML fragment, not a full page. Each issue type gets its own section, and the
-        /// sections always appear in the fixed order below. The count in the heading covers every
-        /// item in Issues. A type with no line below is counted but gets no section, so a new
-        /// Issue type needs its own line here to be listed.
-        /// </summary>
-        public String HTMLReport
-        {
-            get
-            {
-                String issuesTable = String.Empty;
-
-                // With no issues at all, the result is the single line "Issues: None" and no table
-                // is written.
-                if (Issues.Count > 0)
-                {
-                    issuesTable += "\t\t<b>Issues: <font class=\"fail\">" + Issues.Count.ToString() + "</font></b>" + Environment.NewLine;
-
-
-                    issuesTable += "\t\t<table class=\"IPBErrors\">" + Environment.NewLine;
-
-                    // OfType filters by runtime type, and each call returns an empty string when
-                    // that type has no entries. A missing type therefore adds nothing, not an
-                    // empty header row.
-                    issuesTable += createIssueTable(Issues.OfType<IssueViewMissingName>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueViewMissingDisplayName>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueViewMissingPartNumber>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionMissingName>());
-
-                    // IssueRegionIDContainsNoParts and IssueRegionNameContainsNoParts share the
-                    // same generic heading. When both are present, two sections with identical
-                    // titles appear one after the other.
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionIDContainsNoParts>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionNameContainsNoParts>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionIDContainsNoServiceParts>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionNameContainsNoServiceParts>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionMissingActionValue>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssueRegionCannotLocateLinkedRegion>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssuePartNumberMissingDescription>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssuePartNumberObsolete>());
-
-                    issuesTable += createIssueTable(Issues.OfType<IssuePartNumberNotFoundInDatabase>());
-                    
-
-                    issuesTable += "\t\t</table>" + Environment.NewLine;
-                }
-                else
-                {
-                    issuesTable += "\t\t<b>Issues:</b> None" + Environment.NewLine;
-                }
-
-                return issuesTable;
-            }
-        }
-
-        /// <summary>
-        /// Renders one section for a single issue type. The column headers come from the first
-        /// issue only. This relies on every issue of one type returning IssueIdentifiers and
-        /// IssueDescriptors of the same length and in the same order. If they differed, the cells
-        /// would no longer line up with the headers.
-        /// </summary>
-        private String createIssueTable(IEnumerable<Issue> issues)
-        {
-            String html = String.Empty;
-
-            // Count() enumerates the filtered sequence once here, and the loop below enumerates it
-            // again. For an empty sequence the method returns an empty string.
-            if (issues.Count() > 0)
-            {
-                // This is never null, because the count check above guarantees at least one
-                // element.
-                var sampleIssue = issues.FirstOrDefault();
-
-                html += "\t\t<tr><th>" + sampleIssue.IssueDescriptionGeneric + "</th></tr>" + Environment.NewLine;
-
-                html += "\t\t<tr><td>" + Environment.NewLine;
-
-                html += "\t\t\t<table class=\"IPBErrorDesc\">" + Environment.NewLine;
-
-                html += "\t\t\t<tr>";
-                foreach (String header in sampleIssue.IssueIdentifiers)
-                {
-                    html += "<th>" + header + "</th>";
-                }
-                html += "</tr>" + Environment.NewLine;
-
-                foreach (Issue issue in issues)
-                {
-                    html += "\t\t\t<tr>";
-
-                    foreach (String description in issue.IssueDescriptors)
-                    {
-                        html += "<td>" + description + "</td>";
-                    }
-
-                    html += "</tr>" + Environment.NewLine;
-                }
-
-                html += "\t\t\t</table>" +  Environment.NewLine;
-
-                html += "\t\t</td></tr>" + Environment.NewLine;
-
-            
-            }
-
-            return html;
-        }
-
-        private String m_ipbModelName = String.Empty;
-        private List<Issue> m_ipbIssues = new List<Issue>();
-
-        public IPBModelIssues(String modelName)
-        {
-            m_ipbModelName = modelName;
-        }
-
-        public IPBModelIssues(String modelName, DateTime modifiedDate)
-        {
-            m_ipbModelName = modelName;
-            m_modifiedDate = modifiedDate;
-        }
-
-        public void AddIssue(Issue newIssue)
-        {
-            m_ipbIssues.Add(newIssue);
-        }
-
-        /// <summary>
-        /// AddRange throws on a null list. An empty list adds nothing.
-        /// </summary>
-        public void AddIssues(List<Issue> newIssues)
-        {
-            m_ipbIssues.AddRange(newIssues);
-        }
-
-
-
-
-
-
-    }
-
-
-       /// <summary>
-       /// Every Issue class follows one pattern. IssueIdentifiers gives the column headers and
-       /// IssueDescriptors gives the matching cell values, in the same order and with the same
-       /// count. HTMLReport depends on that pairing. Both getters build a new list on every call.
-       /// </summary>
-       public class IssueViewMissingName : Issue
-    {
-         public String IssueDescriptionGeneric { get { return "View Missing Name"; } }
-
-         public String IssueDescriptionSpecific { get { return "View with ID: " + m_viewID + " is missing a name"; } }
-
-        /// <summary>
-        /// A single column, pairing with the single value in IssueDescriptors.
-        /// </summary>
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View ID" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewID }; } }
-
-
-        public String ViewID { get { return m_viewID; } }
-
-        private String m_viewID = String.Empty;
-
-        public IssueViewMissingName(String viewID)
-        {
-            m_viewID = viewID;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       public class IssueViewMissingDisplayName : Issue
-       {
-
-           public String IssueDescriptionGeneric { get { return "View Missing Display Name"; } }
-
-           public String IssueDescriptionSpecific { get { return "View: " + m_viewName + " is missing a display name"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View Name" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName }; } }
-
-           public String ViewName 
-           { 
-               get 
-               { 
-                   return m_viewName; 
-               } 
-           }
-
-           private String m_viewName = String.Empty;
-
-           public IssueViewMissingDisplayName(String viewName)
-           {
-               m_viewName = viewName;
-           }
-
-           public void Print()
-           {
-               Console.WriteLine(IssueDescriptionSpecific);
-           }
-       }
-
-       public class IssueViewMissingPartNumber : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "View Missing Part Number"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + " has a part missing a part number"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View Name" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName }; } }
-
-        public String ViewName
-        {
-            get
-            {
-                return m_viewName;
-            }
-        }
-
-        private String m_viewName = String.Empty;
-
-        public IssueViewMissingPartNumber(String viewName)
-        {
-            m_viewName = viewName;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-   }
-
-       /// <summary>
-       /// Two columns: the view name first, then the part number. This matches the constructor's
-       /// argument order.
-       /// </summary>
-       public class IssuePartNumberMissingDescription : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Part Number Missing Description"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Part Number: " + m_partNumber + " is missing a description"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View Name", "Part Number" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_partNumber }; } }
-
-        public String PartNumber
-        {
-            get
-            {
-                return m_partNumber;
-            }
-        }
-
-        public String ViewName
-        {
-            get
-            {
-                return m_viewName;
-            }
-        }
-
-        private String m_viewName = String.Empty;
-        private String m_partNumber = String.Empty;
-
-        public IssuePartNumberMissingDescription(String viewName, String partNumber)
-        {
-            m_viewName = viewName;
-            m_partNumber = partNumber;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       /// <summary>
-       /// The second column holds the web description passed to the constructor. It is not the view
-       /// name, unlike the neighbouring issue types.
-       /// </summary>
-       public class IssuePartNumberObsolete : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Part Number Obsolete"; } }
-
-        public String IssueDescriptionSpecific { get { return "Part number '" + m_partNumber + "' is obsolete in db. Please replace part number."; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "Part Number", "Web Description"}; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_partNumber, m_webDesc }; } }
-
-        public String PartNumber
-        {
-            get
-            {
-                return m_partNumber;
-            }
-        }
-
-
-        private String m_partNumber = String.Empty;
-        private String m_webDesc = String.Empty;
-
-
-        public IssuePartNumberObsolete(String partNumber, String webDesc)
-        {
-            m_partNumber = partNumber;
-            m_webDesc = webDesc;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       public class IssuePartNumberNotFoundInDatabase : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Part Number Not Found In DB"; } }
-
-        public String IssueDescriptionSpecific { get { return "Part number '" + m_partNumber + "' not found in db"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "Part Number" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_partNumber }; } }
-
-        public String PartNumber
-        {
-            get
-            {
-                return m_partNumber;
-            }
-        }
-
-
-        private String m_partNumber = String.Empty;
-
-
-        public IssuePartNumberNotFoundInDatabase(String partNumber)
-        {
-            m_partNumber = partNumber;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       public class IssueRegionMissingName : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Missing Region Name"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region ID: " + m_regionID + " is missing a region name"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region ID" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionID }; } }
-
-        public String RegionID
-        {
-            get
-            {
-                return m_regionID;
-            }
-        }
-
-        public String ViewName
-        {
-            get
-            {
-                return m_viewName;
-            }
-        }
-
-        private String m_viewName = String.Empty;
-        private String m_regionID = String.Empty;
-
-        public IssueRegionMissingName(String viewName, String regionID)
-        {
-            m_viewName = viewName;
-            m_regionID = regionID;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       /// <summary>
-       /// This type identifies the region by ID. IssueRegionNameContainsNoParts identifies it by
-       /// name. Both render under the same generic heading.
-       /// </summary>
-       public class IssueRegionIDContainsNoParts : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Has ShowParts but no parts"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region ID: " + m_regionID + " has a ShowParts action but contains no parts"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region ID" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionID }; } }
-
-
-        public String RegionID
-        {
-            get
-            {
-                return m_regionID;
-            }
-        }
-
-        public String ViewName
-        {
-            get
-            {
-                return m_viewName;
-            }
-        }
-
-        private String m_regionID = String.Empty;
-        private String m_viewName = String.Empty;
-
-        public IssueRegionIDContainsNoParts(String viewName, String regionID)
-        {
-            m_viewName = viewName;
-            m_regionID = regionID;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       public class IssueRegionNameContainsNoParts : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Has ShowParts but no parts"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region: " + m_regionName + " has a ShowParts action but contains no parts"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionName }; } }
-
         public String RegionName
         {
-            get
-            {
-                return m_regionName;
-            }
+            get;
+            set;
         }
 
-        public String ViewName
+        /// <summary>
+        /// Starts as an empty dictionary, so RegionDisplayText is non-null unless null is assigned
+        /// explicitly.
+        /// </summary>
+        private LocalizationDictionary m_localizations = new LocalizationDictionary();
+
+        public LocalizationDictionary RegionDisplayText
         {
             get
             {
-                return m_viewName;
+                return m_localizations;
+            }
+            set
+            {
+                m_localizations = value;
             }
         }
 
-        private String m_regionName = String.Empty;
-        private String m_viewName = String.Empty;
-
-        public IssueRegionNameContainsNoParts(String viewName, String regionName)
+        /// <summary>
+        /// The points that define the graphical region.
+        /// </summary>
+        public PointF[] PathPoints
         {
-            m_viewName = viewName;
-            m_regionName = regionName;
+            // Reads from m_path, not from m_points. Until both the points and the types have been
+            // set, this returns the points of the empty default path.
+            get { return m_path.PathData.Points; }
+            set
+            {
+                // XmlSerializer may set PathPoints and PathTypes in either order. Each setter
+                // rebuilds the path only once the other array is present, so the path is built by
+                // whichever one arrives second.
+                m_points = value;
+
+                if (m_types != null)
+                {
+                    // GraphicsPath requires the points and types arrays to have equal length. A
+                    // mismatch throws ArgumentException here or in the PathTypes setter.
+                    m_path = new GraphicsPath(m_points, m_types);
+                }
+            }
         }
 
-        public void Print()
+        private PointF[] m_points;
+
+        /// <summary>
+        /// The path types
+        /// </summary>
+        public Byte[] PathTypes
         {
-            Console.WriteLine(IssueDescriptionSpecific);
+            get { return m_path.PathData.Types; }
+            set
+            {
+                m_types = value;
+
+                // Skips the rebuild when no points are held yet, including an empty points array.
+                // In that case the previous path stays in place.
+                if (m_points != null && m_points.Length > 0)
+                {
+                    m_path = new GraphicsPath(m_points, m_types);
+                }
+            }
+
+
         }
-    }
 
-       public class IssueRegionIDContainsNoServiceParts : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Has ShowServiceParts but no parts"; } }
+        /// <summary>
+        /// The path types
+        /// </summary>
+        private Byte[] m_types;
 
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region ID: " + m_regionID + " has a ShowServiceParts action but contains no parts"; } }
+        /// <summary>
+        /// indicate the label path is existed.
+        /// </summary>
+        private Boolean m_hasPathLabel = false;
+        public Boolean HasPathLabel
+        {
+            set
+            {
+                m_hasPathLabel = value;
+            }
+            get
+            {
+                return this.m_hasPathLabel;
+            }
 
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region ID" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionID }; } }
-
-        public String RegionID
+        }
+        
+        /// <summary>
+        /// The rectangle that defines the label of the graphical region.
+        /// </summary>
+        private RectangleF m_labelPath;
+        public RectangleF LabelPath
         {
             get
             {
-                return m_regionID;
+                return m_labelPath;
             }
-        }
-
-        public String ViewName
-        {
-            get
+            set
             {
-                return m_viewName;
+                m_labelPath = value;
             }
         }
 
-        private String m_regionID = String.Empty;
-        private String m_viewName = String.Empty;
+        /// <summary>
+        /// An empty path by default, so the PathPoints and PathTypes getters never hit null on a
+        /// new region.
+        /// </summary>
+        private GraphicsPath m_path = new GraphicsPath();
 
-        public IssueRegionIDContainsNoServiceParts(String viewName, String regionID)
+        /// <summary>
+        /// The <see cref="GraphicsPath"/> that defines the click box of this region..
+        /// </summary>
+        [XmlIgnore]
+        public GraphicsPath Path
         {
-            m_viewName = viewName;
-            m_regionID = regionID;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       public class IssueRegionNameContainsNoServiceParts : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Has ShowServiceParts but no parts"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region: " + m_regionName + " has a ShowServiceParts action but contains no parts"; } }
-
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionName }; } }
-
-        public String RegionName
-        {
-            get
-            {
-                return m_regionName;
+            get 
+            { 
+                return m_path; 
+            }
+            set 
+            { 
+                m_path = value;
             }
         }
 
-        public String ViewName
+        /// <summary>
+        /// A new region defaults to ShowParts with an empty ActionValue.
+        /// </summary>
+        private IPBModelViewRegionAction m_action = IPBModelViewRegionAction.ShowParts;
+
+        /// <summary>
+        /// Fill in the action to take when this region is clicked.
+        /// </summary>
+        public IPBModelViewRegionAction Action
         {
-            get
-            {
-                return m_viewName;
-            }
-        }
-
-        private String m_regionName = String.Empty;
-        private String m_viewName = String.Empty;
-
-        public IssueRegionNameContainsNoServiceParts(String viewName, String regionName)
-        {
-            m_viewName = viewName;
-            m_regionName = regionName;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       public class IssueRegionMissingActionValue : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Missing an Action Value"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region: " + m_regionName + " is missing an action value"; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionName }; } }
-
-        public String RegionName
-        {
-            get
-            {
-                return m_regionName;
-            }
-        }
-
-        public String ViewName
-        {
-            get
-            {
-                return m_viewName;
-            }
-        }
-
-        private String m_regionName = String.Empty;
-        private String m_viewName = String.Empty;
-
-        public IssueRegionMissingActionValue(String viewName, String regionName)
-        {
-            m_viewName = viewName;
-            m_regionName = regionName;
-        }
-
-        public void Print()
-        {
-            Console.WriteLine(IssueDescriptionSpecific);
-        }
-    }
-
-       /// <summary>
-       /// The generic heading and the specific text refer to a linked view. The third column
-       /// carries the region's action value that could not be resolved.
-       /// </summary>
-       public class IssueRegionCannotLocateLinkedRegion : Issue
-       {
-           public String IssueDescriptionGeneric { get { return "Could Not Locate Linked View"; } }
-
-        public String IssueDescriptionSpecific { get { return "View: " + m_viewName + ", Region: " + m_regionName + ", could not locate linked view: " + m_actionValue; } }
-
-        public List<String> IssueIdentifiers { get { return new List<String>() { "View", "Region", "Action Value" }; } }
-        public List<String> IssueDescriptors { get { return new List<String>() { m_viewName, m_regionName, m_actionValue }; } }
-
-
-        public String ActionValue
-        {
-            get
-            {
-                return m_actionValue;
-            }
-        }
-
-        public String RegionName
-        {
-            get
-            {
-                return m_regionName;
-            }
-        }
-
-        public String ViewName
-        {
-            get
-            {
-                return m_viewName;
-            }
+            get { return m_action; }
+            set { m_action = value; }
         }
 
         private String m_actionValue = String.Empty;
-        private String m_regionName = String.Empty;
-        private String m_viewName = String.Empty;
 
-        public IssueRegionCannotLocateLinkedRegion(String viewName, String regionName, String actionValue)
+        /// <summary>
+        /// Fill in the data to take perfom when this region is clicked.
+        /// </summary>
+        public String ActionValue
         {
-            m_viewName = viewName;
-            m_regionName = regionName;
-            m_actionValue = actionValue;
+            get { return m_actionValue; }
+            set { m_actionValue = value; }
         }
 
-        public void Print()
+        /// <summary>
+        /// string represension of this object
+        /// </summary>
+        /// <returns>string</returns>
+        public override string ToString()
         {
-            Console.WriteLine(IssueDescriptionSpecific);
+            // Produces text such as "3: Pump" for ID 3 and name "Pump". A null name gives "3: ".
+            return this.ID.ToString() + ": " + this.RegionName;
+        }
+
+    }
+    
+    /// <summary>
+    /// UPDATE 1.0.2 for making IPBModelView for one view
+    /// A combination of a view and the parts it exposes.
+    /// </summary>
+    [Serializable]
+    public class IPBModelView
+    {
+        /// <summary>
+        /// Default constructor; assigns a new ID.
+        /// </summary>
+        public IPBModelView()
+        {
+            // need set id if it is null
+            if (string.IsNullOrEmpty(this.m_id))
+            {
+                // m_id is always null at this point, so every new instance gets a fresh GUID.
+                // XmlSerializer calls this constructor first and then overwrites ID with the
+                // stored value, so a loaded view keeps its saved ID.
+                this.GenerateNewID();
+            }
+        }
+
+        private String m_id; // UPDATE1.0.6 for making IPBModelView unique
+        public String ID
+        {
+            get { return m_id; }
+            set { m_id = value; }
+        }
+
+        /// <summary>
+        /// Assign a newly-frehsly generated GUID to the model view
+        /// afther making a copy of an existing modelview
+        /// In this way, the edited modelviews can be treated as new ones.
+        /// </summary>
+        public void GenerateNewID()
+        {
+            // Call this after copying a view, so that the copy and the source do not share an ID.
+            // GetDriverProvidedParts matches views by this ID.
+            this.m_id = System.Guid.NewGuid().ToString();
+        }
+
+        private String m_name;
+
+        /// <summary>
+        /// View name.
+        /// </summary>
+        public String Name
+        {
+            get { return m_name; }
+            set { m_name = value; }
+        }
+
+        private LocalizationDictionary m_displayNames= new LocalizationDictionary();
+
+        public LocalizationDictionary DisplayName
+        {
+            get
+            {
+                return m_displayNames;
+            }
+            set
+            {
+                m_displayNames = value;
+            }
+        }
+
+        /// <summary>
+        /// Bytes for image. Use Image to get/set as an Image object rather than byte array.
+        /// </summary>
+        [XmlIgnore]
+        public System.Drawing.Image Image
+        {
+            // Decodes ImageData on every read, returning a new Image each time. It returns null
+            // when there is no data or when the data cannot be decoded.
+            get 
+            {
+                if (this.ImageData != null && this.ImageData.Length > 0)
+                {
+                    return ImageFromBytes(this.ImageData);
+                }
+                return null;
+            }
+            // Any failure in encoding, including assigning null, stores an empty array instead of
+            // throwing. The getter then returns null.
+            set { ImageData = BytesFromImage(value); }
+        }
+        
+        private byte[] m_imgData;
+        
+        public byte[] ImageData
+        {
+            get { return m_imgData; }
+            set { m_imgData = value;}
+
+        }
+        
+        /// <summary>
+        /// Starts empty, but the setter accepts null. GetRegionById allows for that case.
+        /// </summary>
+        private IPBModelViewRegion[] m_regions = new IPBModelViewRegion[0];
+
+        /// <summary>
+        /// The list of <see cref="IPBModelViewRegion"/>s.
+        /// </summary>
+        public IPBModelViewRegion[] Regions
+        {
+            get { return m_regions; }
+            set { m_regions = value; }
+        }
+
+        /// <summary>
+        /// Find a region in the view by id
+        /// </summary>
+        /// <param name="id">view ID</param>
+        /// <returns>an instance of IPBModelViewRegion </returns>
+        public IPBModelViewRegion GetRegionById(int id)
+        {
+            // UPDATE1.0.4 for the initialization
+            if (this.m_regions != null)
+            {
+                foreach (IPBModelViewRegion iRegion in this.m_regions)
+                {
+                    // When several regions share an ID, the first one in array order is returned.
+                    // The method returns null when no region matches.
+                    if (iRegion.ID == id) return iRegion;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Starts as an empty array. The setter stores the given array as is.
+        /// </summary>
+        private IPBModelViewRegionPart[] m_parts = new IPBModelViewRegionPart[0];
+
+        /// <summary>
+        /// The list of <see cref="IPBModelViewRegionPart"/>s.
+        /// </summary>
+        public IPBModelViewRegionPart[] Parts
+        {
+            get { return m_parts; }
+            set { m_parts = value; }
+        }
+
+        /// <summary>
+        /// Get a list of parts in this view that are linked to from other views by driver defined contexts.
+        /// </summary>
+        /// <param name="configOverrides">Driver defined replacements, like linking virtual to instantiated parts.</param>
+        /// <param name="modelConfig">Model configuration active on the current instrument instance.</param>
+        /// <returns>A nonnull array of IPBModelConfigParts - may be empty.</returns>
+        public IPBModelConfigPart[] GetDriverProvidedParts(IPBModelConfigOverrides configOverrides, IPBModelConfiguration modelConfig, IPBModelViewRegionPair[] history)
+        {
+            // Collects at most one part for each configuration part. Null configurations, or
+            // configurations with null parts, are skipped rather than treated as errors.
+            List<IPBModelConfigPart> parts = new List<IPBModelConfigPart>();
+
+            if (modelConfig != null && modelConfig.ComponentConfigurations != null)
+            {
+                foreach (IPBModelConfigurationComponentConfiguration config in modelConfig.ComponentConfigurations)
+                {
+                    if(config != null && config.Parts != null)
+                    {
+                        foreach(IPBModelConfigurationComponentConfigurationPart modelConfigPart in config.Parts)
+                        {
+                            IPBModelConfigPart part = GetDriverProvidedPart(configOverrides, config, modelConfigPart, history);
+                            if (part != null)
+                            {
+                                parts.Add(part);
+                            }
+                        }
+                    }
+                }
+            }
+
+            return parts.ToArray();
+        }
+
+        /// <summary>
+        /// Get a replaced part if it exists
+        /// </summary>
+        /// <param name="configOverrides"></param>
+        /// <param name="component"></param>
+        /// <param name="modelConfigPart"></param>
+        /// <param name="history"></param>
+        /// <returns></returns>
+        private IPBModelConfigPart GetDriverProvidedPart(IPBModelConfigOverrides configOverrides, IPBModelConfigurationComponentConfiguration component, IPBModelConfigurationComponentConfigurationPart modelConfigPart, IPBModelViewRegionPair[] history)
+        {
+            // A null in any argument, including history, means no replacement. A null history
+            // therefore yields no driver parts at all.
+            if(configOverrides != null && component != null && modelConfigPart != null && history != null && configOverrides.PartsOverrides != null)
+            {
+                foreach(IPBModelConfigPartsOverride linkOverride in configOverrides.PartsOverrides)
+                {
+                    // String == compares ordinally and is case-sensitive. The override's element
+                    // name and part type must match the configuration exactly.
+                    if(linkOverride.ConfigElementName == component.name && linkOverride.ConfigPartType == modelConfigPart.type)
+                    {
+                        foreach( IPBModelViewRegionPair newViewAndRegion in linkOverride.OverrideViewAndRegions)
+                        {
+                            // The target view is matched by ID. The parent view in history is
+                            // matched by Name. An override must therefore carry the current view's
+                            // ID and the parent view's name.
+                            if(newViewAndRegion.View.ID == this.ID)
+                            {
+                                foreach(IPBModelViewRegionPair visited in history)
+                                {
+                                    // The part is exposed only if the user arrived through the
+                                    // named parent view and region somewhere in the navigation
+                                    // history.
+                                    if (visited.Region != null && visited.View != null && visited.View.Name == linkOverride.ParentViewName && visited.Region.ID == linkOverride.ParentRegionID)
+                                    {
+                                        // The first matching override and pair wins, and later
+                                        // matches are ignored. The region comes from the override
+                                        // pair. PartLocation and Callout are left null.
+                                        return new IPBModelConfigPart(){PartType = modelConfigPart.type, PartNumber = modelConfigPart.Number, PartDescription = modelConfigPart.Description , Region = newViewAndRegion.Region.ID};
+                                    }
+                                }
+                            }
+                        }   
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Whether or not this view has an orientation specified.
+        /// </summary>
+        private Boolean m_hasOrientation;
+        public Boolean HasOrientation
+        {
+            get 
+            {
+                return m_hasOrientation;
+            }
+            set
+            {
+                m_hasOrientation = value;
+            }
+        }
+        /// <summary>
+        /// The orientation of this view, containing the <see cref="IPBModelViewHorizontalOrientation"/> and a <see cref="IPBModelViewVerticalOrientation"/>.
+        /// </summary>
+        private IPBModelViewOrientation m_orientation;
+
+        public IPBModelViewOrientation Orientation
+        {
+            get { return m_orientation; }
+            set { m_orientation = value; }
+        }
+
+        private bool m_isServiceView;
+
+        /// <summary>
+        /// Whether or not this ipb module view describes service parts.
+        /// </summary>
+        public bool IsServiceView
+        {
+            get { return m_isServiceView; }
+            set { m_isServiceView = value; }
+        }
+
+        /// <summary>
+        /// Convert a byte array into an image;
+        /// </summary>
+        /// <param name="bytes">the bytes to convert.</param>
+        /// <returns>An Image built from the bytes. Invalid byte arrays or byte arrays containing invalid images 
+        /// result in null, save an exception.</returns>
+        private System.Drawing.Image ImageFromBytes(byte[] bytes)
+        {
+            try
+            {
+                // GDI+ needs the source stream to stay open for the lifetime of an Image built
+                // from it, so the stream is not disposed here.
+                return Image.FromStream(new MemoryStream(bytes));
+            }
+            catch
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// Convert an an image to a byte array;
+        /// </summary>
+        /// <param name="img">the image to convert.</param>
+        /// <returns>An byte array built from the image. Invalid byte arrays or byte arrays containing invalid images
+        /// result in null, save for an exogenous exception.</returns>
+        private byte[] BytesFromImage(Image img)
+        {
+            try
+            {
+                MemoryStream ms = new MemoryStream();
+                // RawFormat saves the image in the format it was decoded from. A bitmap created in
+                // memory has no encoder for its raw format, so it is saved as PNG.
+                img.Save(ms, img.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.MemoryBmp) ? System.Drawing.Imaging.ImageFormat.Png : img.RawFormat);
+                return ms.ToArray();
+            }
+            catch
+            {
+                return new byte[0];
+            }
+        }
+
+        /// <summary>
+        /// Deserialize IPBModelView content from the disk
+        /// </summary>
+        /// <param name="modelViewFilePath">the file path from where to load the data</param>
+        /// <returns>an instance of IPBModuleView</returns>
+        public static IPBModelView DeserializeFromFile(String modelViewFilePath)
+        {
+            FileInfo modelViewFile = new FileInfo(modelViewFilePath);
+            // create the read parser
+            using FileStream fs = modelViewFile.OpenRead();
+            // Reading goes through the default constructor, so a file without an ID element still
+            // gets a fresh GUID.
+            XmlSerializer ipbmvModuleSeri = new XmlSerializer(typeof(IPBModelView));
+            IPBModelView retObj = (IPBModelView)ipbmvModuleSeri.Deserialize(fs);
+            fs.Flush();
+            fs.Close();
+            return retObj;
+        }
+
+        /// <summary>
+        /// Serialize the current IPBModelView object to a file on the disk
+        /// </summary>
+        /// <param name="ipbvModulePath">the path where to save the current object</param>
+        public void SerializeToFile(String ipbvModulePath)
+        {
+            // create serializer
+            XmlSerializer ipbvModuleSerial = new XmlSerializer(typeof(IPBModelView));
+
+            // create buffer memory steam
+            MemoryStream memStream = new MemoryStream();
+            // The object is serialized to memory first, so a serialization exception is thrown
+            // before File.Create truncates the existing file.
+            ipbvModuleSerial.Serialize(memStream, this);
+            memStream.Position = 0;
+            using FileStream fs = File.Create(ipbvModulePath);
+            // GetBuffer returns the whole internal buffer, which can be longer than the data. The
+            // write is limited to Length so that no trailing zero bytes reach the file.
+            byte[] bufferNeed = memStream.GetBuffer();
+            fs.Write(bufferNeed, 0, (int)memStream.Length);
+            fs.Flush();
+            fs.Dispose();
+        }
+
+        public override string ToString()
+        {
+            // Falls back from Name to ID and then to an empty string, so the result is never null.
+            if (!String.IsNullOrEmpty(this.Name))
+            {
+                return this.Name;
+            }
+            else if (!String.IsNullOrEmpty(this.ID))
+            {
+                return this.ID;
+            }
+            else
+            {
+                return "";
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// An orientation of a view - contains a <see cref="IPBModelViewHorizontalOrientation"/> and a <see cref="IPBModelViewVerticalOrientation"/>
+    /// , which describe how the front of the instrument is oriented.
+    /// </summary>
+    [Serializable]
+    public struct IPBModelViewOrientation
+    {
+
+        /// <summary>
+        /// Public fields so that XmlSerializer writes and reads both values directly.
+        /// </summary>
+        public IPBModelViewVerticalOrientation Vertical;
+        public IPBModelViewHorizontalOrientation Horizontal;
+
+        /// <summary>
+        /// Wrapper for a view orientation.
+        /// </summary>
+        /// <param name="v">IPBModelViewVerticalOrientation</param>
+        /// <param name="h">IPBModelViewHorizontalOrientation</param>
+        public IPBModelViewOrientation(IPBModelViewVerticalOrientation v, IPBModelViewHorizontalOrientation h)
+        {
+            Vertical = v;
+            Horizontal = h;
+        }
+
+        /// <summary>
+        /// Override for presentation formatting.
+        /// </summary>
+        /// <returns>Combination of vertical and horizontal string versions, vertically oriented first.</returns>
+        public override string ToString()
+        {
+            // Joins the two enum names with no separator, vertical first.
+            return Vertical.ToString() + Horizontal.ToString();
+        }
+
+        /// <summary>
+        /// Hash code of the underlying value type.
+        /// </summary>
+        /// <returns>The base hash code.</returns>
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        /// <summary>
+        /// Standard equality overriding based on contents.
+        /// </summary>
+        /// <param name="obj">Another orientation.</param>
+        /// <returns>Whether or not they're similar.</returns>
+        public override bool Equals(object obj)
+        {
+            if (!(obj is IPBModelViewOrientation))
+            {
+                return false;
+            }
+            IPBModelViewOrientation o2 = (IPBModelViewOrientation)obj;
+            // Two orientations are equal only when both the vertical and the horizontal values
+            // match. Objects of any other type are never equal.
+            return (o2.Vertical == this.Vertical && o2.Horizontal == this.Horizontal);
         }
     }
 }
