@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Windows;
 using System.Drawing.Imaging;
 using Agilent.Analytical.Instrument.IPBModel.IPBModelViewer.Properties;
 
@@ -186,8 +185,8 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                 {
 
                     // Frames are counted along the image's first frame dimension only.
-                    Guid Guid = Image.FrameDimensionsList[0]; //dimension
-                    ImageFrameCount = Image.GetFrameCount(new FrameDimension(Guid)); //number of frames
+                    Guid dimension = Image.FrameDimensionsList[0];
+                    ImageFrameCount = Image.GetFrameCount(new FrameDimension(dimension)); //number of frames
                     ImageCurrentFrame = 1;
                 }
       
@@ -827,10 +826,10 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
         /// </summary>
         void DrawRegionTooltip(IPBModelViewRegion toolTipRegion, Graphics graphics)
         {
-            string region = GetToolTipForRegion(toolTipRegion, graphics, this.Width);
-            if (!string.IsNullOrEmpty(region))
+            string toolTip = GetToolTipForRegion(toolTipRegion, graphics, this.Width);
+            if (!string.IsNullOrEmpty(toolTip))
             {
-                SizeF size = graphics.MeasureString(region, indexFont);
+                SizeF size = graphics.MeasureString(toolTip, indexFont);
 
                 Point mousePos = PointToClient(MousePosition);
 
@@ -858,7 +857,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                     RoundedRectangle.Create(xOrigin, yOrigin,
                     width, height));
 
-                graphics.DrawString(region,
+                graphics.DrawString(toolTip,
                     indexFont,
                     indexBrush,
                      new PointF(xOrigin + 2, yOrigin + 2));
@@ -872,8 +871,8 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
         /// </summary>
         string GetToolTipForRegion(IPBModelViewRegion toolTipRegion, Graphics graphics, float maximumLineWidth)
         {
-            string region = toolTipRegion.RegionDisplayText.GetLocaleFromDictionary(System.Globalization.CultureInfo.CurrentUICulture);
-            bool isFSEReplace = false;
+            string regionText = toolTipRegion.RegionDisplayText.GetLocaleFromDictionary(System.Globalization.CultureInfo.CurrentUICulture);
+            bool hasServiceParts = false;
             string partsString = null;
             if (toolTipRegion.Action == IPBModelViewRegionAction.ShowParts ||
                 toolTipRegion.Action == IPBModelViewRegionAction.ShowServiceParts)
@@ -950,7 +949,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                             partsString += "\n...";
                             // Once the marker is shown and a service part has been seen, nothing
                             // further can change the output, so the loop ends early.
-                            if (isFSEReplace)
+                            if (hasServiceParts)
                             {
                                 break;
                             }
@@ -959,7 +958,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                         // parts. This switches the header text below.
                         if (part.PartType != IPBModelPartType.Standard)
                         {
-                            isFSEReplace = true;
+                            hasServiceParts = true;
                             if (newLines >= 5)
                             {
                                 break;
@@ -973,17 +972,17 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
             // A region without matching parts still shows its own display text as the tooltip.
             if (string.IsNullOrEmpty(partsString))
             {
-                partsString = region;
+                partsString = regionText;
             }
             else
             {
-                if (isFSEReplace)
+                if (hasServiceParts)
                 {
-                    partsString = region + " (FSE Parts available)" + partsString;
+                    partsString = regionText + " (FSE Parts available)" + partsString;
                 }
                 else
                 {
-                    partsString = region + partsString;
+                    partsString = regionText + partsString;
                 }
             }
 
@@ -1196,14 +1195,13 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                                 if (newView.Name == newViewName)
                                 {
                                     IPBModelView oldView = m_currentView;
-                                    IPBModelView currView = newView;
                                     // false appends to the trail without truncating, so drilling
                                     // into sub-views builds a path back. The change is immediate,
                                     // with no fade.
-                                    SetCurrentView(currView, false);
+                                    SetCurrentView(newView, false);
                                     if (IPBModelViewRegionNavigation != null)
                                     {
-                                        IPBModelViewRegionNavigation(this, new IPBModelViewRegionNavigationEventArgs(oldView, currView, region));
+                                        IPBModelViewRegionNavigation(this, new IPBModelViewRegionNavigationEventArgs(oldView, newView, region));
                                     }
 
                                     break;
@@ -1256,7 +1254,7 @@ namespace Agilent.Analytical.Instrument.IPBModel.IPBModelViewer
                                         // carry data, and the description is stored under the "en"
                                         // key alone.
                                         IPBModelViewRegionPart newVPart = new IPBModelViewRegionPart();
-                                        ((Dictionary<string, string>)newVPart.Descriptions).Add("en",driverProvidedpart.PartDescription);
+                                        newVPart.Descriptions.Add("en",driverProvidedpart.PartDescription);
                                         newVPart.Qty = 1;
                                         newVPart.Region = driverProvidedpart.Region;
                                         newVPart.Callout = driverProvidedpart.Callout;
