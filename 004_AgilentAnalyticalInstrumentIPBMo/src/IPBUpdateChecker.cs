@@ -210,36 +210,36 @@ namespace Agilent.Analytical.Instrument.IPBModel
         /// </summary>
         private Boolean CheckIfNewerAvailable(String installed, String available)
         {
-            String[] instalType = installed.Split('.');
-            String[] availType = available.Split('.');
+            String[] installedParts = installed.Split('.');
+            String[] availableParts = available.Split('.');
 
-            if (availType[0].ToCharArray()[0] > instalType[0].ToCharArray()[0])
+            if (availableParts[0].ToCharArray()[0] > installedParts[0].ToCharArray()[0])
             {
                 return true;
             }
-            if (availType[0].ToCharArray()[0] < instalType[0].ToCharArray()[0])
+            if (availableParts[0].ToCharArray()[0] < installedParts[0].ToCharArray()[0])
             {
                 return false;
             }
-            if (Int32.Parse(availType[1]) > Int32.Parse(instalType[1]))
+            if (Int32.Parse(availableParts[1]) > Int32.Parse(installedParts[1]))
             {
                 return true;
             }
-            if (Int32.Parse(availType[1]) < Int32.Parse(instalType[1]))
+            if (Int32.Parse(availableParts[1]) < Int32.Parse(installedParts[1]))
             {
                 return false;
             }
-            if (Int32.Parse(availType[2]) > Int32.Parse(instalType[2]))
+            if (Int32.Parse(availableParts[2]) > Int32.Parse(installedParts[2]))
             {
                 return true;
             }
-            if (Int32.Parse(availType[2]) < Int32.Parse(instalType[2]))
+            if (Int32.Parse(availableParts[2]) < Int32.Parse(installedParts[2]))
             {
                 return false;
             }
             // If the last segments are equal, the result is false, so identical versions are never
             // treated as updates.
-            if (Int32.Parse(availType[3]) > Int32.Parse(instalType[3]))
+            if (Int32.Parse(availableParts[3]) > Int32.Parse(installedParts[3]))
             {
                 return true;
             }
