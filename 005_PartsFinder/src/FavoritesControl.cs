@@ -119,7 +119,7 @@ namespace PartsFinder {
 
             foreach (FavoritesPartsTable table in this.GetInstrumentItems()) {
                 foreach (PartsTablePart part in table.Parts) {
-                    parts.Add((PartsTablePart)part);
+                    parts.Add(part);
                 }
             }
             m_storedParts.Parts = parts.ToArray();

@@ -282,9 +282,9 @@ namespace PartsFinder
                 // link replaces the list.
                 group.InstrumentGroupRemoveRequest += delegate(object o, EventArgs args)
                 {
-                    Control group2 = (Control)o;
-                    flwInstrumentGroups.Controls.Remove(group2);
-                    group2.Dispose();
+                    Control emptiedGroup = (Control)o;
+                    flwInstrumentGroups.Controls.Remove(emptiedGroup);
+                    emptiedGroup.Dispose();
 
                     if (flwInstrumentGroups.Controls.Count == 0)
                     {

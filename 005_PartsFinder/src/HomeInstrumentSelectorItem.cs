@@ -435,10 +435,10 @@ namespace PartsFinder
         /// <summary>
         /// Constructor.
         /// </summary>
-        /// <param name="modelInf">The model info to use.</param>
-        public InstrumentUninstallRequestEventArgs(PartsFinderModelInfo modelInf)
+        /// <param name="modelInfo">The model info to use.</param>
+        public InstrumentUninstallRequestEventArgs(PartsFinderModelInfo modelInfo)
         {
-            m_modelInfo = modelInf;
+            m_modelInfo = modelInfo;
         }
 
         /// <summary>

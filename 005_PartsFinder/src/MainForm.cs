@@ -179,9 +179,9 @@ namespace PartsFinder
                             // with the same name.
                             System.IO.File.Copy(arg, outpath, true);
 
-                            IPBModelInfo imm = new IPBModelInfo();
-                            imm.ID = name;
-                            UpdateInstalled(new UpdateInstalledEventArgs(imm));
+                            IPBModelInfo modelInfo = new IPBModelInfo();
+                            modelInfo.ID = name;
+                            UpdateInstalled(new UpdateInstalledEventArgs(modelInfo));
                         }
                         catch { }
                     }
@@ -191,8 +191,8 @@ namespace PartsFinder
 
         private void LoadDriverConfigs()
         {
-            BackgroundWorker m_driverConfigLoader = new BackgroundWorker();
-            m_driverConfigLoader.DoWork +=
+            BackgroundWorker driverConfigLoader = new BackgroundWorker();
+            driverConfigLoader.DoWork +=
                 delegate(object sender, DoWorkEventArgs e)
                 {
                     // Only the first argument is read as a configuration file. That same file may
@@ -206,7 +206,7 @@ namespace PartsFinder
                         catch { }
                     }
                 };
-            m_driverConfigLoader.RunWorkerCompleted +=
+            driverConfigLoader.RunWorkerCompleted +=
                 delegate(object sender, RunWorkerCompletedEventArgs e)
                 {
                     // The Result stays null when the file is missing or cannot be read, so no
@@ -220,7 +220,7 @@ namespace PartsFinder
                         }
                     }
                 };
-            m_driverConfigLoader.RunWorkerAsync();
+            driverConfigLoader.RunWorkerAsync();
         }
 
         void ctlUpdates_UpdateInstalled(object sender, UpdateInstalledEventArgs e)
@@ -267,23 +267,23 @@ namespace PartsFinder
 
         void m_individualUpdateInstall_DoWork(object sender, DoWorkEventArgs e)
         {
-            string path_name = e.Argument.ToString();
+            string modelPath = e.Argument.ToString();
 
             try
             {
                 // load the model
-                IPBModel model = IPBModel.DeserializeFromFile(path_name);
+                IPBModel model = IPBModel.DeserializeFromFile(modelPath);
 
                 // Updates installed at run time follow the same service-part rule as the startup
                 // load.
                 if (!PartsFinderVars.FSEVersion)
                 {
                     IPBModel shortenedModel = IPBModel.StripServicePartsFromModel(model);
-                    e.Result = new PartsFinderModelInfo(path_name, shortenedModel);
+                    e.Result = new PartsFinderModelInfo(modelPath, shortenedModel);
                 }
                 else
                 {
-                    e.Result = new PartsFinderModelInfo(path_name, model);
+                    e.Result = new PartsFinderModelInfo(modelPath, model);
                 }
             }
             catch

@@ -29,7 +29,7 @@ namespace PartsFinder
         private Queue<string> m_searchQueue = new Queue<string>();
         private string m_lastSearch = "";
         private bool m_searchWithinSpecificModel;
-        private PartsFinderModelInfo m_specifcSearchModel;
+        private PartsFinderModelInfo m_specificSearchModel;
         private PorterStemmerAlgorithm.PorterStemmer m_stemmer = new PorterStemmerAlgorithm.PorterStemmer();
         #endregion
 
@@ -100,7 +100,7 @@ namespace PartsFinder
         public void Search(string searchText, PartsFinderModelInfo primarySearchModel, PartsFinderModelInfo[] additionalCollection)
         {
             m_searchWithinSpecificModel = true;
-            m_specifcSearchModel = primarySearchModel;
+            m_specificSearchModel = primarySearchModel;
             m_modelCollection = additionalCollection;
             StartSearch(searchText);
         }
@@ -333,9 +333,9 @@ namespace PartsFinder
                 // The primary model is searched first so its table is added to the panel first. It
                 // gets no cancellation check, and if it is also in the collection its parts are
                 // reported twice and merged into the same table.
-                if (m_searchWithinSpecificModel && m_specifcSearchModel != null)
+                if (m_searchWithinSpecificModel && m_specificSearchModel != null)
                 {
-                    SearchWorkerBackgroundActivity(txtToSearch, m_specifcSearchModel);
+                    SearchWorkerBackgroundActivity(txtToSearch, m_specificSearchModel);
                 }
 
                 foreach (PartsFinderModelInfo modelInfo in m_modelCollection)
@@ -398,7 +398,7 @@ namespace PartsFinder
                 if (m_searchWithinSpecificModel)
                 {
                     // In a model-specific search only the primary model's table starts expanded.
-                    newInstrumentItem.Collapsed = newInstrumentItem.Title != m_specifcSearchModel.DisplayName.GetLocaleFromDictionary(CultureInfo.CurrentUICulture);
+                    newInstrumentItem.Collapsed = newInstrumentItem.Title != m_specificSearchModel.DisplayName.GetLocaleFromDictionary(CultureInfo.CurrentUICulture);
                 }
                 else
                 {
