@@ -23,7 +23,7 @@ if ! curl -s -o /dev/null http://127.0.0.1:8765/versions.xml; then
   sleep 1
 fi
 export MONO_IOMAP=all
-RUN="mono 005_PartsFinder/bin/Debug/net48/PartsFinder.exe"
+RUN="mono PartsFinder/bin/Debug/net48/PartsFinder.exe"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1280x1024x24" $RUN "$@"
 fi
