@@ -230,15 +230,15 @@ namespace PartsFinder
 
         private void UpdateInstalled(UpdateInstalledEventArgs e)
         {
-            BackgroundWorker m_individualUpdateInstall = new BackgroundWorker();
-            m_individualUpdateInstall.DoWork += new DoWorkEventHandler(m_individualUpdateInstall_DoWork);
-            m_individualUpdateInstall.RunWorkerCompleted += new RunWorkerCompletedEventHandler(m_individualUpdateInstall_RunWorkerCompleted);
+            BackgroundWorker individualUpdateInstall = new BackgroundWorker();
+            individualUpdateInstall.DoWork += new DoWorkEventHandler(individualUpdateInstall_DoWork);
+            individualUpdateInstall.RunWorkerCompleted += new RunWorkerCompletedEventHandler(individualUpdateInstall_RunWorkerCompleted);
             // The model ID is used as a file name inside the catalog folder. Passed files are
             // copied there under their own name, so the ID and the path match.
-            m_individualUpdateInstall.RunWorkerAsync(Path.Combine(m_defaultIPBLocation, e.NewModel.ID));
+            individualUpdateInstall.RunWorkerAsync(Path.Combine(m_defaultIPBLocation, e.NewModel.ID));
         }
 
-        void m_individualUpdateInstall_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        void individualUpdateInstall_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Result != null)
             {
@@ -265,7 +265,7 @@ namespace PartsFinder
             }
         }
 
-        void m_individualUpdateInstall_DoWork(object sender, DoWorkEventArgs e)
+        void individualUpdateInstall_DoWork(object sender, DoWorkEventArgs e)
         {
             string modelPath = e.Argument.ToString();
 
@@ -496,7 +496,7 @@ namespace PartsFinder
                     {
                         // Progress counts every file in the folder, including files that are not
                         // catalogs. Example: the 5th of 10 files gives 100 * 5 / 10 = 50.
-                        int progress = (int)(100 * (double)(((double)i + 1) / filesToLoad.Count));
+                        int progress = (int)(100 * (((double)i + 1) / filesToLoad.Count));
 
                         // load the model
                         IPBModel model = null;
@@ -700,7 +700,7 @@ namespace PartsFinder
             foreach (PartsTablePart ptp in e.NewFavoriteParts)
             {
                 // Each part is rebuilt with 1 as its last argument before being added to
-                // favorites, and 631 does the same for the parts list.
+                // favorites, and ctlFavorites_AddPartsToPartsList does the same for the parts list.
                 newFavs.Add(new PartsTablePart(ptp.Part, ptp.Model, ptp.ViewAndRegion, 1));
             }
 
