@@ -117,8 +117,9 @@ namespace PartsFinder
         }
 
         /// <summary>
-        /// Returns 0 when no installed model shares the category and configuration match name, 2
-        /// when CheckIfNewerAvailable reports a newer version, and 1 otherwise. Categories are
+        /// Returns NoModel when no installed model shares the category and configuration match
+        /// name, ModelIsNew when CheckIfNewerAvailable reports a newer version, and ModelIsCurrent
+        /// otherwise. Categories are
         /// compared upper-cased in the current UI culture, as groups are keyed.
         /// </summary>
         public int CheckForModel(PartsFinderModelInfo modelInfo)
@@ -132,16 +133,16 @@ namespace PartsFinder
                 {
                     if (instrument.Model.CheckIfNewerAvailable(instrument.Model.ModelVersion, modelInfo.Model.ModelVersion))
                     {
-                        return 2;
+                        return (int)ModelFoundStatus.ModelIsNew;
                     }
                     else
                     {
-                        return 1; //Instrument Installed and up to date
+                        return (int)ModelFoundStatus.ModelIsCurrent; //Instrument Installed and up to date
                     }
                 }
             }
 
-            return 0; //Instrument is not installed
+            return (int)ModelFoundStatus.NoModel; //Instrument is not installed
         }
 
         /// <summary>
@@ -419,8 +420,8 @@ namespace PartsFinder
         }
 
         /// <summary>
-        /// Configurations apply only to items added after this call; groups already built are not
-        /// revisited.
+        /// Items added later match the configuration as they arrive; items already listed are
+        /// matched here.
         /// </summary>
         public void AddConfiguration(IPBModelConfiguration configuration)
         {
