@@ -176,18 +176,14 @@ namespace PartsFinder
                 int count = 0;
                 foreach (PartsListTable item in GetInstrumentItems())
                 {
-                    PartsListTable listItem = item as PartsListTable;
-                    if (listItem != null)
+                    // Saturates at int.MaxValue instead of overflowing. For example, a running
+                    // count of int.MaxValue - 2 plus a table holding 5 returns int.MaxValue
+                    // rather than wrapping negative.
+                    if (count > (int.MaxValue - item.PartCount))
                     {
-                        // Saturates at int.MaxValue instead of overflowing. For example, a running
-                        // count of int.MaxValue - 2 plus a table holding 5 returns int.MaxValue
-                        // rather than wrapping negative.
-                        if (count > (int.MaxValue - listItem.PartCount))
-                        {
-                            return int.MaxValue;
-                        }
-                        count += listItem.PartCount;
+                        return int.MaxValue;
                     }
+                    count += item.PartCount;
                 }
                 return count;
             }
@@ -431,13 +427,9 @@ namespace PartsFinder
             // event is still raised with an empty array.
             List<PartsTablePart> partsList = new List<PartsTablePart>();
 
-            foreach (object control in GetInstrumentItems())
+            foreach (PartsListTable table in GetInstrumentItems())
             {
-                PartsListTable table = control as PartsListTable;
-                if (table != null)
-                {
-                    partsList.AddRange(table.SelectedParts);
-                }
+                partsList.AddRange(table.SelectedParts);
             }
 
             if (AddPartsToFavorites != null)
