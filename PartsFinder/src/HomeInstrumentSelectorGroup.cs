@@ -23,8 +23,8 @@ namespace PartsFinder
         {
             InitializeComponent();
 
-            pbCollapse.Click += btnCollapse_Click;
-            pnlTitle.Click += panel1_Click;
+            pbCollapse.Click += pbCollapse_Click;
+            pnlTitle.Click += pnlTitle_Click;
             lblTitle.Click += lblTitle_Click;
 
             Dock = DockStyle.Fill;
@@ -35,7 +35,7 @@ namespace PartsFinder
             Collapsed = !Collapsed;
         }
 
-        void panel1_Click(object sender, EventArgs e)
+        void pnlTitle_Click(object sender, EventArgs e)
         {
             Collapsed = !Collapsed;
         }
@@ -71,7 +71,7 @@ namespace PartsFinder
             }
         }
 
-        void btnCollapse_Click(object sender, EventArgs e)
+        void pbCollapse_Click(object sender, EventArgs e)
         {
             Collapsed = !Collapsed;
         }

@@ -41,8 +41,8 @@ namespace PartsFinder
 			: base()
 		{
 			InitializeComponent();
-			pbCollapse.Click += new EventHandler(btnCollapse_Click);
-			pnlTitle.Click += new EventHandler(panel1_Click);
+			pbCollapse.Click += new EventHandler(pbCollapse_Click);
+			pnlTitle.Click += new EventHandler(pnlTitle_Click);
 			this.lblTitle.Click += new EventHandler(lblTitle_Click);
 
 			DatagridViewCheckBoxHeaderCell checkBoxHeader = new DatagridViewCheckBoxHeaderCell();
@@ -341,7 +341,6 @@ namespace PartsFinder
 				if (clmParentView.Displayed)
 					dgvParts.Rows[iRow].Cells[clmParentView.Index].ToolTipText = Properties.Resources.ViewToolTip;
 
-				((DataGridViewLinkCell)dgvParts.Rows[iRow].Cells[clmLink.Index]).ToolTipText = Properties.Resources.LinkToolTip;
 
 				// A part whose PartType is not the default gets a read-only text cell in place of
 				// the link cell, so it shows the part number with no clickable web link.
@@ -382,7 +381,7 @@ namespace PartsFinder
 				Collapsed = !Collapsed;
 		}
 
-		private void panel1_Click(object sender, EventArgs e)
+		private void pnlTitle_Click(object sender, EventArgs e)
 		{
 			if(m_collapsible)
 				Collapsed = !Collapsed;
@@ -418,7 +417,7 @@ namespace PartsFinder
 			}
 		}
 
-		private void btnCollapse_Click(object sender, EventArgs e)
+		private void pbCollapse_Click(object sender, EventArgs e)
 		{
 			if(m_collapsible)
 				Collapsed = !Collapsed;
