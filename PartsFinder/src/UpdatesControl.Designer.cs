@@ -107,19 +107,18 @@ namespace PartsFinder
 
         void SortUpdateItems (FlowLayoutPanel flp)
         {
-            int SidPanel = -1;
+            int pinnedIndex = -1;
             if (GetCount (flp) > 1)
             {
                 List<UpdateItemGroup> grouplist =
-                    Enumerable.ToList<UpdateItemGroup> (Enumerable.OrderBy (Enumerable.Cast<UpdateItemGroup> (flp.Controls),
-                        item => item.Category));
+                    flp.Controls.Cast<UpdateItemGroup> ().OrderBy (item => item.Category).ToList ();
 
                 for (int i = 0 ; i < grouplist.Count ; i++)
                 {
                     flp.Controls.SetChildIndex (grouplist [i], i);
                 }
-                if (SidPanel > 0)
-                    flp.Controls.SetChildIndex (flp.Controls [SidPanel], 0);
+                if (pinnedIndex > 0)
+                    flp.Controls.SetChildIndex (flp.Controls [pinnedIndex], 0);
             }
         }
 
@@ -191,7 +190,7 @@ namespace PartsFinder
 
             if (item.IsNewModel == true)
             {
-                var removed = Settings.Default.RemovedModels as System.Collections.Specialized.StringCollection;
+                var removed = Settings.Default.RemovedModels;
 
                 if (removed == null || !removed.Contains (item.ModelInfo.Name))
                 {
@@ -380,9 +379,8 @@ namespace PartsFinder
                         {
                             bool alreadyAdded = false;
                             // Check for updates already in the list
-                            foreach (Control control in GetUpdateItems (flowLayoutPanel3))
+                            foreach (UpdatesListItem existingItem in GetUpdateItems (flowLayoutPanel3))
                             {
-                                UpdatesListItem existingItem = control as UpdatesListItem;
                                 if (existingItem != null && existingItem.ModelInfo.ID == modelInfo.ID)
                                 {
                                     alreadyAdded = true;
@@ -429,7 +427,7 @@ namespace PartsFinder
 
         void UpdateRemovedModelsList (string modelName)
         {
-            var removed = Settings.Default.RemovedModels as System.Collections.Specialized.StringCollection;
+            var removed = Settings.Default.RemovedModels;
             if (removed == null)
                 return;
 
@@ -484,9 +482,9 @@ namespace PartsFinder
                     System.IO.File.Copy (dialog.FileName, destPath, true);
                     if (UpdateInstalled != null)
                     {
-                        Agilent.Analytical.Instrument.IPBModel.IPBModelInfo didg = new Agilent.Analytical.Instrument.IPBModel.IPBModelInfo ();
-                        didg.ID = System.IO.Path.GetFileName (dialog.FileName);
-                        UpdateInstalled (this, new UpdateInstalledEventArgs (didg));
+                        Agilent.Analytical.Instrument.IPBModel.IPBModelInfo modelInfo = new Agilent.Analytical.Instrument.IPBModel.IPBModelInfo ();
+                        modelInfo.ID = System.IO.Path.GetFileName (dialog.FileName);
+                        UpdateInstalled (this, new UpdateInstalledEventArgs (modelInfo));
                     }
                 }
                 catch (Exception)
@@ -514,20 +512,20 @@ namespace PartsFinder
                 {
                     if (item.Checked == true)
                     {
-                        bool add = false;
+                        bool alreadyListed = false;
                         if (modelInfoList != null)
                         {
                             foreach (Agilent.Analytical.Instrument.IPBModel.IPBModelInfo model in modelInfoList)
                             {
                                 if (item.ModelInfo.Name == model.Name)
                                 {
-                                    add = true;
+                                    alreadyListed = true;
                                     break;
                                 }
                             }
                         }
 
-                        if (add == false)
+                        if (alreadyListed == false)
                             modelInfoList.Add (item.ModelInfo);
                     }
                 }
@@ -539,20 +537,20 @@ namespace PartsFinder
                 {
                     if (item.Checked == true)
                     {
-                        bool add = false;
+                        bool alreadyListed = false;
                         if (modelInfoList != null)
                         {
                             foreach (Agilent.Analytical.Instrument.IPBModel.IPBModelInfo model in modelInfoList)
                             {
                                 if (item.ModelInfo.Name == model.Name)
                                 {
-                                    add = true;
+                                    alreadyListed = true;
                                     break;
                                 }
                             }
                         }
 
-                        if (add == false)
+                        if (alreadyListed == false)
                             modelInfoList.Add (item.ModelInfo);
                     }
                 }
