@@ -24,7 +24,7 @@ namespace PartsFinder
 
             // The title panel's position is always taken from the "en" resources, whatever the
             // current UI culture, so localised layouts cannot move it.
-            pnlTitle.Location = ((Point)((new System.ComponentModel.ComponentResourceManager(typeof(RegionDetailsControl))).GetObject("pnlTitle.Location", System.Globalization.CultureInfo.GetCultureInfo("en"))));
+            pnlTitle.Location = (Point)new ComponentResourceManager(typeof(RegionDetailsControl)).GetObject("pnlTitle.Location", System.Globalization.CultureInfo.GetCultureInfo("en"));
 
             m_modelInfo = modelInfo;
 
@@ -43,8 +43,7 @@ namespace PartsFinder
             // The part-type column is shown only for service-level models in the FSE version.
             if (modelInfo.Model.ServiceLevelModel && PartsFinderVars.FSEVersion)
             {
-                int serviceCol;
-                serviceCol = dgvParts.Columns.IndexOf(clmPartType);
+                int serviceCol = dgvParts.Columns.IndexOf(clmPartType);
                 dgvParts.Columns[serviceCol].Visible = true;
             }
         }
@@ -152,7 +151,7 @@ namespace PartsFinder
                 {
                     m_parts.Add(part);
                     int row = dgvParts.Rows.Add(false, part.Part.PartNumber, part.Part.PartNumber, moduleType, part.Part.Qty, part.Part.GetDisplayString(part.ViewAndRegion.View));
-                    ((DataGridViewLinkCell)dgvParts.Rows[row].Cells[1]).ToolTipText = Properties.Resources.LinkToolTip;
+                    dgvParts.Rows[row].Cells[1].ToolTipText = Properties.Resources.LinkToolTip;
                     if (part.Part.PartType != Agilent.Analytical.Instrument.IPBModel.IPBModelPartType.Standard)
                     {
                         dgvParts.Rows[row].Cells[clmLink.Index] = new DataGridViewTextBoxCell();
@@ -217,12 +216,12 @@ namespace PartsFinder
         {
             // Handlers receive new PartsTablePart objects built from the ticked rows. If nothing
             // is ticked, they get an empty array.
-            AddPartsToFavorites?.Invoke(this, new AddPartsToFavoritesEventArgs(this.SelectedParts.ToArray()));
+            AddPartsToFavorites?.Invoke(this, new AddPartsToFavoritesEventArgs(this.SelectedParts));
         }
 
         private void tsbPartsList_Click(object sender, EventArgs e)
         {
-            AddPartsToPartsList?.Invoke(this, new AddPartsToPartsListEventArgs(this.SelectedParts.ToArray()));
+            AddPartsToPartsList?.Invoke(this, new AddPartsToPartsListEventArgs(this.SelectedParts));
         }
     }
 
