@@ -177,8 +177,8 @@ namespace PartsFinder {
         /// </summary>
         private FavoritesPartsTable[] GetInstrumentItems() {
             List<FavoritesPartsTable> items = new List<FavoritesPartsTable>();
-            foreach (Control tables in flowLayoutPanel1.Controls) {
-                FavoritesPartsTable table = tables as FavoritesPartsTable;
+            foreach (Control control in flowLayoutPanel1.Controls) {
+                FavoritesPartsTable table = control as FavoritesPartsTable;
                 if (table != null) {
                     items.Add(table);
                 }

@@ -104,7 +104,7 @@ namespace PartsFinder
                     if ((y + displayTextHeight) > img.Height)
                         y -= ((y + displayTextHeight) - img.Height);
 
-                    using SolidBrush roundedBrush = new SolidBrush(ControlPaint.Dark(Color.LightSteelBlue));
+                    using SolidBrush textBrush = new SolidBrush(ControlPaint.Dark(Color.LightSteelBlue));
                     // An almost opaque white backing (alpha 225) keeps the text readable over the
                     // diagram. The box is 5 px larger than the measured text, and the text is
                     // inset by 2 px.
@@ -112,7 +112,7 @@ namespace PartsFinder
                     using GraphicsPath backingPath = RoundedRectangle.Create(x, y, displayTextWidth, displayTextHeight);
                     g.FillPath(backingBrush, backingPath);
                     g.DrawPath(highlightPen, backingPath);
-                    g.DrawString(displayText, displayFont, roundedBrush, new PointF(x + 2, y + 2));
+                    g.DrawString(displayText, displayFont, textBrush, new PointF(x + 2, y + 2));
                 }
             }
         }
